@@ -83,6 +83,19 @@ public class IndexedPointsReadonly: IGetIndexedPoints
         Array.Copy(m_points, startIndex, pointArray, 0, numPoints);
         return pointArray;
         }
+    /// <summary>
+    ///     Copy numPoints points from indices startIndex, startIndex+1, .... to a contiguous buffer.
+    /// </summary>
+    /// <param name="destBuffer">First point of the destination buffer.</param>
+    /// <param name="startIndex">Start index.</param>
+    /// <param name="numPoints">Number of points to copy.</param>
+    [Description ("Copy numCopy indices from startIndex, startIndex+1, .... to a contiguous buffer")]
+    public virtual void GetPoints ([Description ("Destination buffer.")]out DPoint3d destBuffer, [Description ("Start index.")]int startIndex, [Description ("Number of points to copy.")]int numPoints)
+        {
+        // The caller must have room for numPoints points from destBuffer on.
+        System.Runtime.CompilerServices.Unsafe.SkipInit (out destBuffer);
+        new ReadOnlySpan<DPoint3d> (m_points, startIndex, numPoints).CopyTo (System.Runtime.InteropServices.MemoryMarshal.CreateSpan (ref destBuffer, numPoints));
+        }
     }
 
 /// <summary>
@@ -165,6 +178,17 @@ public class IndexedPoints: IndexedPointsReadonly, IIndexedPoints
         // When both arrays are the same object, Array.Copy handles overlapping ranges as if the
         // source had been copied out first.
         Array.Copy (pointArray, srcIndex, m_points, destIndex, numCopy);
+        }
+    /// <summary>
+    ///     Copy numPoints points from a contiguous buffer at indices startIndex, startIndex+1, ... to indices 0,1...
+    /// </summary>
+    /// <param name="sourceBuffer">First point of the source buffer.</param>
+    /// <param name="startIndex">Start index in source.</param>
+    /// <param name="numPoints">Number of points.</param>
+    [Description ("Copy numCopy points from contiguous buffer at indices srcIndex, srcIndex+1, ... to indices 0,1...")]
+    public virtual void SetPoints ([Description ("Source point buffer.")]ref DPoint3d sourceBuffer, [Description ("Start index in source.")]int startIndex, [Description ("Number of points.")]int numPoints)
+        {
+        System.Runtime.InteropServices.MemoryMarshal.CreateReadOnlySpan (ref sourceBuffer, startIndex + numPoints).Slice (startIndex).CopyTo (m_points);
         }
     }
 }

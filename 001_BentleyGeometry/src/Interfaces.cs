@@ -116,6 +116,12 @@ namespace Bentley.Geometry
         void SetPoints([ComponentModel.DescriptionAttribute("Source point buffer.")]ref DPoint3d sourceBuffer, [ComponentModel.DescriptionAttribute("Start index in source.")]int startIndex, [ComponentModel.DescriptionAttribute("Number of points.")]int numPoints);
         }
     /// <summary>
+    /// Interface for read and write access to indexed points, as a managed array or native buffer.
+    /// </summary>
+    public interface IIndexedPoints : IGetIndexedPoints, ISetIndexedPoints
+        {
+        }
+    /// <summary>
     /// Interface for IScalarFunction for small number of simple uses.
     /// </summary>
     public interface IScalarFunction
