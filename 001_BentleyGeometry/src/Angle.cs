@@ -282,9 +282,9 @@ namespace Bentley.Geometry
             if (fraction >= 0.0 && fraction <= 1.0)
                 return fraction;
 
-            // Otherwise the offset is shifted by half the sweep and wrapped into [-PI, PI). This
-            // chooses among the equivalent multiples of 2PI before dividing.
-            dtheta = NormalizeRadiansAroundZero (theta.mRadians - mStartAngle.mRadians + mSweepAngle.mRadians * 0.5);
+            // Otherwise the offset is measured from the middle of the sweep and wrapped into
+            // [-PI, PI). This chooses among the equivalent multiples of 2PI before dividing.
+            dtheta = NormalizeRadiansAroundZero (theta.mRadians - mStartAngle.mRadians - mSweepAngle.mRadians * 0.5);
             Geometry.SafeDivide (out fraction, dtheta, mSweepAngle.mRadians, 0.0);
 
             // Adds back the half-sweep shift, expressed as a fraction of the sweep.
@@ -504,6 +504,18 @@ namespace Bentley.Geometry
                 // Compares only the raw magnitude. An angle of 2PI is not near zero here, although
                 // it names the same direction.
                 return Math.Abs (mRadians) <= Geometry.SmallAngle;
+                }
+            }
+        /// <summary>
+        /// Test if the angle is a full circle (or more), in either direction.
+        /// </summary>
+        public bool IsFullCircle
+            {
+            [DescriptionAttribute ("Property reader to test if the magnitude of the angle reaches a full circle, within Geometry.SmallAngle.")]
+            [return : MarshalAs (UnmanagedType.U1)]
+            get
+                {
+                return Math.Abs (mRadians) >= Angle.TWOPI.Radians - Geometry.SmallAngle;
                 }
             }
 

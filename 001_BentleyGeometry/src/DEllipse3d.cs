@@ -46,10 +46,10 @@ namespace Bentley.Geometry
             )
         {
             mCenter = new DPoint3d (cx, cy);
-            mVector0 = new DVector3d ( new DPoint3d (ux, uy) );
-            mVector90 = new DVector3d (new DPoint3d (vx, vy));
+            mVector0 = new DVector3d (ux, uy);
+            mVector90 = new DVector3d (vx, vy);
             mStartAngle = Angle.FromRadians (0);
-            mSweepAngle = Angle.FromRadians (Angle.TWOPI);
+            mSweepAngle = Angle.FromRadians (Angle.TWOPI.Radians);
             }
 
         /// <summary>
@@ -70,10 +70,10 @@ namespace Bentley.Geometry
             )
         {
             mCenter = new DPoint3d (cx, cy, cz);
-            mVector0 = new DVector3d (new DPoint3d (ux, uy, uz) );
-            mVector90 = new DVector3d (new DPoint3d (vx, vy, vz));
+            mVector0 = new DVector3d (ux, uy, uz);
+            mVector90 = new DVector3d (vx, vy, vz);
             mStartAngle = Angle.FromRadians (0);
-            mSweepAngle = Angle.FromRadians (Angle.TWOPI);
+            mSweepAngle = Angle.FromRadians (Angle.TWOPI.Radians);
             }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace Bentley.Geometry
             )
         {
             mCenter = new DPoint3d (cx, cy);
-            mVector0 = new DVector3d ( new DPoint3d ( ux, uy) );
-            mVector90 = new DVector3d (new DPoint3d ( vx , vy ));
+            mVector0 = new DVector3d (ux, uy);
+            mVector90 = new DVector3d (vx, vy);
             mStartAngle = startAngle;
             mSweepAngle = sweepAngle;
             }
@@ -120,8 +120,42 @@ namespace Bentley.Geometry
             )
         {
             mCenter = new DPoint3d (cx, cy, cz);
-            mVector0 = new DVector3d ( new DPoint3d ( ux, uy, uz) );
-            mVector90 = new DVector3d ( new DPoint3d (vx, vy, vz));
+            mVector0 = new DVector3d (ux, uy, uz);
+            mVector90 = new DVector3d (vx, vy, vz);
+            mStartAngle = startAngle;
+            mSweepAngle = sweepAngle;
+            }
+
+        /// <summary>
+        /// Full ellipse from center and vectors.
+        /// </summary>
+        [Description ("Full ellipseCONSTRUCTOR from center and vectors.")]
+        public DEllipse3d
+            (
+            [Description ("Center")] ref DPoint3d center,
+            [Description ("0 degree vector")] ref DVector3d vector0,
+            [Description ("90 degree vector")] ref DVector3d vector90
+            )
+            : this (ref center, ref vector0, ref vector90, Angle.Zero, Angle.TWOPI)
+            {
+            }
+
+        /// <summary>
+        /// Constructor from center, vectors, and angles.
+        /// </summary>
+        [Description ("Constructor from center, vectors, and angles.")]
+        public DEllipse3d
+            (
+            [Description ("Center")] ref DPoint3d center,
+            [Description ("0 degree vector")] ref DVector3d vector0,
+            [Description ("90 degree vector")] ref DVector3d vector90,
+            [Description ("Parametric start angle")] Angle startAngle,
+            [Description ("Parametric sweep angle")] Angle sweepAngle
+            )
+        {
+            mCenter = center;
+            mVector0 = vector0;
+            mVector90 = vector90;
             mStartAngle = startAngle;
             mSweepAngle = sweepAngle;
             }
@@ -194,7 +228,7 @@ namespace Bentley.Geometry
             get
                 {
                 DEllipse3d ellipse = default (DEllipse3d);
-                ellipse = new DEllipse3d (0,0,0, 1,0,0, 0,1,0, Angle.Zero, Angle.Angle360);
+                ellipse = new DEllipse3d (0,0,0, 1,0,0, 0,1,0, Angle.Zero, Angle.TWOPI);
                 return ellipse;
                 }
              }
@@ -411,7 +445,7 @@ namespace Bentley.Geometry
                     Angle sweepAngle = vectorA.AngleTo (ref vectorB);
                     // The fillet sweep is the supplement of the interior corner angle. A 90 degree
                     // corner gives a 90 degree sweep.
-                    Angle fullAngle     = Angle.FromRadians (Angle.PI - sweepAngle.Radians);
+                    Angle fullAngle     = Angle.FromRadians (Angle.PI.Radians - sweepAngle.Radians);
                     Angle halfAngle     = Angle.FromRadians (fullAngle.Radians * 0.5);
                     // Distance from the corner to the tangency point is Radius / tan(interior/2),
                     // written here as tan of half the supplement. For a right-angle corner it
@@ -682,6 +716,31 @@ namespace Bentley.Geometry
             )
             {
             return Angle.FromSumOf (mStartAngle, mSweepAngle, fraction);
+            }
+
+        /// <summary>
+        /// Returns the point at a fractional coordinate of the arc.
+        /// </summary>
+        [Description ("Returns the point at a fractional coordinate of the arc.")]
+        public DPoint3d PointAtFraction
+            (
+            [Description ("Fractional coordinate")] double fraction
+            )
+            {
+            return PointAtAngle (AngleAtFraction (fraction));
+            }
+
+        /// <summary>
+        /// Returns the point and its tangent (per radian of the parametric angle) at a fractional coordinate of the arc.
+        /// </summary>
+        [Description ("Returns the point and its tangent (per radian of the parametric angle) at a fractional coordinate of the arc.")]
+        public DPoint3d PointAtFraction
+            (
+            [Description ("Fractional coordinate")] double fraction,
+            [Description ("Computed tangent vector, per radian")] out DVector3d Derivative1
+            )
+            {
+            return PointAtAngle (AngleAtFraction (fraction), out Derivative1);
             }
 
         /// <summary>
@@ -1282,6 +1341,21 @@ namespace Bentley.Geometry
             }
 
         /// <summary>
+        /// Shift axes so that they are perpendicular, with the 0-degree axis the major one.  The points of the ellipse stay the same.
+        /// </summary>
+        [Description ("Shift axes so that they are perpendicular, with the 0-degree axis the major one.  The points of the ellipse stay the same.")]
+        public void ShiftAxesToTrueMajorMinorInPlace ()
+            {
+            double c, s;
+            // Same half-angle rule as DVector3d.ImplicitJacobiStep: the rotated axes are
+            // perpendicular, and the one from the positive root is the longer.
+            Trig.HalfAngleFunctions (out c, out s,
+                mVector0.DotProduct (ref mVector0) - mVector90.DotProduct (ref mVector90),
+                mVector0.DotProduct (ref mVector90) * 2.0);
+            ShiftAxesInPlace (Angle.Atan2 (s, c));
+            }
+
+        /// <summary>
         /// Alter start and end angles to reverse the direction of the arc.
         /// </summary>
         [Description ("Alter start and end angles to reverse the direction of the arc.")]
@@ -1379,13 +1453,13 @@ namespace Bentley.Geometry
                 while (Math.Abs (angleStep) > Geometry.SmallAngle
                     )
                     {
-                    if (xxu > Bentley.Geometry.Angle.PI)
-                        xxu = Bentley.Geometry.Angle.PI;
+                    if (xxu > Bentley.Geometry.Angle.PI.Radians)
+                        xxu = Bentley.Geometry.Angle.PI.Radians;
 
                     // Clamps keep u in a range where the Newton step stays meaningful. A collapse
                     // below the minimum restarts at pi/2.
                     if (xxu < Bentley.Geometry.Module.MinimumHalfAngle)
-                        xxu = 0.5f * Bentley.Geometry.Angle.PI;
+                        xxu = 0.5f * Bentley.Geometry.Angle.PI.Radians;
 
                     angleStep = (Math.Sin (xxu) - xxu * xxv) / (Math.Cos (xxu) - xxv);
 

@@ -52,6 +52,14 @@ namespace Bentley.Geometry
             high.z = zHigh;
             }
         /// <summary>
+        /// Constructor for a range around a single point.
+        /// </summary>
+        private DRange3d (ref DPoint3d Point)
+            {
+            low = Point;
+            high = Point;
+            }
+        /// <summary>
         /// Property read for range low point.
         /// </summary>
         public DPoint3d Low
@@ -285,6 +293,17 @@ namespace Bentley.Geometry
             if (Point.y > high.y) high.y = Point.y;
             if (Point.z < low.z) low.z = Point.z;
             if (Point.z > high.z) high.z = Point.z;
+            }
+        /// <summary>
+        /// Extend a (previously initialized) range by the points of a contiguous buffer.
+        /// </summary>
+        /// <param name="PointArray">First point of the buffer</param>
+        /// <param name="numPoint">number of points</param>
+        [Description ("Extend a (previously initialized) range by the points of a contiguous buffer.")]
+        public void Extend([Description ("Contiguous buffer of points")]ref DPoint3d PointArray, [Description ("number of points")]int numPoint)
+            {
+            for (int i = 0; i < numPoint; i++)
+                Extend (ref System.Runtime.CompilerServices.Unsafe.Add (ref PointArray, i));
             }
         /// <summary>
         /// Extend range by ellipse point at angle, without sweep test

@@ -129,6 +129,48 @@ namespace Bentley.Geometry
 
 
         /// <summary>
+        /// Constructor from origin and direction.
+        /// </summary>
+        [
+        Description("Constructor from origin and direction.")
+        ]
+        private DRay3d
+            (
+            [
+            Description("Origin")
+            ]ref DPoint3d origin,
+            [
+            Description("Direction")
+            ]ref DVector3d direction
+            )
+            {
+            this.mOrigin = origin;
+            this.mDirection = direction;
+            }
+
+
+        /// <summary>
+        /// Constructor from origin and target, which is reached at fraction 1.
+        /// </summary>
+        [
+        Description("Constructor from origin and target, which is reached at fraction 1.")
+        ]
+        private DRay3d
+            (
+            [
+            Description("Origin")
+            ]ref DPoint3d origin,
+            [
+            Description("Target")
+            ]ref DPoint3d target
+            )
+            {
+            this.mOrigin = origin;
+            this.mDirection = new DVector3d (ref origin, ref target);
+            }
+
+
+        /// <summary>
         /// Returns a DRay3d from origin and direction given as xy components.
         /// </summary>
         [
@@ -528,7 +570,7 @@ namespace Bentley.Geometry
             // Solves origin A + fractionA*u = origin B + fractionB*v using only x and y, so z is
             // ignored and the two returned points can differ in z even when the result is true.
             bOK = Geometry.Solve2x2 (out fractionA, out fractionB,
-                                    uVector.x, -vVector.x, vector.x, uVector.y, -vVector.y, vector.y
+                                    uVector.x, -vVector.x, uVector.y, -vVector.y, vector.x, vector.y
                                     );
             // Points are built from whatever fractions Solve2x2 left, including when it reports
             // failure.

@@ -133,6 +133,17 @@ public struct DSegment3d
         xyz1 = point;
         }
     /// <summary>
+    ///     Constructor from start and end points.
+    /// </summary>
+    /// <param name="start">Start point</param>
+    /// <param name="end">End point</param>
+    [Description ("Constructor from start and end points.")]
+    public DSegment3d ([Description ("Start point")]ref DPoint3d start, [Description ("End point")]ref DPoint3d end)
+        {
+        xyz0 = start;
+        xyz1 = end;
+        }
+    /// <summary>
     ///     Return point and two derivative at fractional position
     /// </summary>
     /// <param name="fraction">Fractional coordinate.</param>
@@ -301,8 +312,8 @@ public struct DSegment3d
         // The system solves A0 + fA·U = B0 + fB·V in xy. Fractions are in units of each segment's
         // full extent, so values in [0,1] mean the hit lies within that segment.
         found = Geometry.Solve2x2 (out fractionA, out fractionB,
-                U.x, -V.x, UmV.x,
-                U.y, -V.y, UmV.y);
+                U.x, -V.x,
+                U.y, -V.y, UmV.x, UmV.y);
             {
             // Both points are computed even when the solve fails, so when found is false they rest
             // on whatever fractions Solve2x2 left.

@@ -465,5 +465,46 @@ namespace Bentley.Geometry
             *x1 = (mid);
             *x2 = (np12 + mid);
             }
+
+        /// <summary>Integrate a function over an interval, summing a Gauss rule over equal steps no longer than maxStep.</summary>
+        /// <param name="f">Function to integrate.</param>
+        /// <param name="a">Start of interval</param>
+        /// <param name="b">End of interval</param>
+        /// <param name="maxStep">Largest step length.  Zero or negative for a single step.</param>
+        /// <param name="numGauss">Number of Gauss points per step: 2, or 3 for any larger value.</param>
+
+        [Description ("Integrate a function over an interval, summing a Gauss rule over equal steps no longer than maxStep.")]
+        public static unsafe double Integrate
+            (
+            [Description ("Function to integrate.")]IScalarFunction f,
+            [Description ("Start of interval")]double a,
+            [Description ("End of interval")]double b,
+            [Description ("Largest step length.  Zero or negative for a single step.")]double maxStep,
+            [Description ("Number of Gauss points per step: 2, or 3 for any larger value.")]int numGauss
+            )
+            {
+            int numStep = 1;
+            if (maxStep > 0.0)
+                numStep = Math.Max (1, (int)Math.Ceiling (Math.Abs (b - a) / maxStep));
+            double x0, w0, x1, w1, x2, w2;
+            double sum = 0.0;
+            for (int i = 0; i < numStep; i++)
+                {
+                // Step ends come from a and b directly, so the last one ends exactly at b.
+                double a1 = a + (b - a) * i / numStep;
+                double b1 = a + (b - a) * (i + 1) / numStep;
+                if (numGauss <= 2)
+                    {
+                    GetRule2 (a1, b1, &x0, &w0, &x1, &w1);
+                    sum += w0 * f.Eval (x0) + w1 * f.Eval (x1);
+                    }
+                else
+                    {
+                    GetRule3 (a1, b1, &x0, &w0, &x1, &w1, &x2, &w2);
+                    sum += w0 * f.Eval (x0) + w1 * f.Eval (x1) + w2 * f.Eval (x2);
+                    }
+                }
+            return sum;
+            }
         }       // end of class gaussianQuadrature
     }
