@@ -137,9 +137,9 @@ namespace Bentley.Geometry.Mdl
 			rAinv.ProductOf (ref matrix, ref viewTranspose);
 
 			theta = new Angle ();
-			if (pivotRow == 0 && rAinv.IsYZRotation (ref theta)
-				|| pivotRow == 1 && rAinv.IsZXRotation (ref theta)
-				|| pivotRow == 2 && rAinv.IsXYRotation (ref theta))
+			if (pivotRow == 0 && rAinv.IsYZRotation (out theta)
+				|| pivotRow == 1 && rAinv.IsZXRotation (out theta)
+				|| pivotRow == 2 && rAinv.IsXYRotation (out theta))
 				{
 				viewIdOut = viewId;
 				axisIdOut = pivotRow;
@@ -184,9 +184,9 @@ namespace Bentley.Geometry.Mdl
 		    qAQInv.ProductOfDMatrix3dDMatrix3dTranspose (ref QrotStandard, ref standardView);
 
 			Angle theta = new Angle ();
-		    if (   pivotRow == 0 && qAQInv.IsYZRotation (ref theta)
-				|| pivotRow == 1 && qAQInv.IsZXRotation (ref theta)
-				|| pivotRow == 2 && qAQInv.IsXYRotation (ref theta))
+		    if (   pivotRow == 0 && qAQInv.IsYZRotation (out theta)
+				|| pivotRow == 1 && qAQInv.IsZXRotation (out theta)
+				|| pivotRow == 2 && qAQInv.IsXYRotation (out theta))
 				{
 				viewIdOut = viewId;
 				axisIdOut = pivotRow;
@@ -293,29 +293,29 @@ namespace Bentley.Geometry.Mdl
 
 
 	public static readonly DMatrix3d Top
-		= DMatrix3d.Create( 1.0,  0.0,  0.0,
+		= new DMatrix3d ( 1.0,  0.0,  0.0,
 							0.0,  1.0,  0.0,
 							0.0,  0.0,  1.0);
 	public static readonly DMatrix3d Bottom
-		= DMatrix3d.Create( 1.0,  0.0,  0.0,
+		= new DMatrix3d ( 1.0,  0.0,  0.0,
 							0.0,  -1.0,  0.0,
 							0.0,  0.0,  -1.0);
 	public static readonly DMatrix3d Left
-		 = DMatrix3d.Create(  0.0,  0.0,  1.0,
-							 0.0,  1.0,  0.0,
+		 = new DMatrix3d (  0.0, -1.0,  0.0,
+							 0.0,  0.0,  1.0,
 							-1.0,  0.0,  0.0);
 	public static readonly DMatrix3d Right
-		 = DMatrix3d.Create( 0.0,  0.0,  -1.0,
-							 0.0,  1.0,  0.0,
+		 = new DMatrix3d ( 0.0,  1.0,  0.0,
+							 0.0,  0.0,  1.0,
 							 1.0,  0.0,  0.0);
 	public static readonly DMatrix3d Front
-		 = DMatrix3d.Create(  1.0,  0.0,  0.0,
+		 = new DMatrix3d (  1.0,  0.0,  0.0,
 							  0.0,  0.0,  1.0,
 							  0.0, -1.0,  0.0);
 	public static readonly DMatrix3d Back
-		 = DMatrix3d.Create(  -1.0,  0.0,  0.0,
-							   0.0,  0.0,-1.0,
-							   0.0, -1.0,  0.0);
+		 = new DMatrix3d (  -1.0,  0.0,  0.0,
+							   0.0,  0.0,  1.0,
+							   0.0,  1.0,  0.0);
 	public static readonly DMatrix3d Iso
 		= new DMatrix3d
 				(
@@ -323,16 +323,12 @@ namespace Bentley.Geometry.Mdl
 				0.0,   s1_3,   s1_3,
 				s2_3, -0.5 * s1_2, -0.5 * s1_3
 				);
-	/// <summary>
-	/// This constructor call takes twelve values. The last three are zeros.
-	/// </summary>
 	public static readonly DMatrix3d RightIso
 		 = new DMatrix3d
 				(
 				s2_3,  0.5 * s1_2, 0.5 * s1_3,
 				0.0,   s1_3, - s1_3,
-				s2_3, -0.5 * s1_2, 0.5 * s1_3,
-				0.0, 0.0, 0.0
+				s2_3, -0.5 * s1_2, 0.5 * s1_3
 				);
 
 	}
