@@ -320,11 +320,12 @@ public struct DQuaternion
         DVector3d vectorA;
         vectorA = default (DVector3d);
         vectorA.CrossProduct (ref Quat0.mVector, ref Quat1.mVector);
-        // The vector part is w1·v0 + w0·v1 + v0×v1. The cross product is computed first into
-        // vectorA because mVector may be the same storage as one of the factors.
+        // The vector part is w1·v0 + w0·v1 + v0×v1. The cross product and w are computed first
+        // because this instance may be the same storage as one of the factors.
+        double w = Quat0.mW * Quat1.mW - Quat0.mVector.DotProduct (ref Quat1.mVector);
         mVector.SumOf (ref vectorA, ref Quat0.mVector, Quat1.mW, ref Quat1.mVector, Quat0.mW);
         // Cross products do not commute, so swapping Quat0 and Quat1 gives a different rotation.
-        mW = Quat0.mW * Quat1.mW - Quat0.mVector.DotProduct (ref Quat1.mVector);
+        mW = w;
 
         }
 
@@ -400,25 +401,22 @@ public struct DQuaternion
         DVector3d axis;
         axis = default (DVector3d);
         angle = default (Angle);
-        // The result of this test is overwritten by the later unconditional assignment of true.
-        if (matrix.ToAxisAndAngleOfRotation (out axis, out angle))
-            *success = false;
+        *success = matrix.ToAxisAndAngleOfRotation (out axis, out angle);
 
         // Half of the matrix rotation angle, to match the convention in FromAxisAndAngle.
         halfAngle = 0.5 * angle;
         cosa = halfAngle.Cos;
         sina = halfAngle.Sin;
 
-        *success = true;
         {
         DQuaternion quaternion;
         quaternion = default (DQuaternion);
         // The branches differ only in the sign of w. Negating w gives the conjugate up to an
         // overall sign, which is the inverse rotation.
         if (transpose)
-            quaternion = new DQuaternion(axis.x * sina, axis.y * sina, axis.z * sina, cosa);
-        else
             quaternion = new DQuaternion(axis.x * sina, axis.y * sina, axis.z * sina, -cosa);
+        else
+            quaternion = new DQuaternion(axis.x * sina, axis.y * sina, axis.z * sina, cosa);
         return quaternion;
         }
         }

@@ -341,7 +341,7 @@ namespace Bentley.Geometry
         /// </param>
         /// <returns></returns>
         [Description (" Find solutions (u values) of the bezier-form quadratic y0 (1-u)^2 + 2 y1 u(1-u) + y2 u^2 = e i.e. y0, y1, y2 are coefficients of bezier-basis polynomial, e is y level whose crossings are needed.")]
-        public int  SolveBezierQuadric (
+        public static int  SolveBezierQuadric (
             [Description ("Bezier coefficient.")]double y0,
             [Description ("Bezier coefficent.")]double y1,
             [Description ("Bezier coefficient.")]double y2,

@@ -32,6 +32,114 @@ namespace Geometry.Tests
             Assert.Equal (2, f.Calls);
         }
 
+        [Fact] // job 17
+        public void TriDiagonalSystemsSolveAndMultiply ()
+        {
+            // Rows (0,2,1), (1,2,1), (1,2,0) with x = (1,2,3) give b = (4,8,8).
+            TriDiagonalSystem system = new TriDiagonalSystem (3);
+            system.SetRow (0, 0, 2, 1);
+            system.SetRow (1, 1, 2, 1);
+            system.SetRow (2, 1, 2, 0);
+            for (int i = 0; i < 3; i++)
+                system.SetX (i, i + 1);
+            Assert.True (system.MultiplyAX ());
+            Assert.Equal (new[] { 4.0, 8.0, 8.0 }, new[] { system.GetB (0), system.GetB (1), system.GetB (2) });
+            TriDiagonalSystem copy = system.Copy ();
+
+            for (int i = 0; i < 3; i++)
+                system.SetX (i, 0);
+            Assert.True (system.FactorAndBackSubstitute ());
+            for (int i = 0; i < 3; i++)
+                Assert.Equal (i + 1.0, system.GetX (i), 12);
+            Assert.True (system.MultiplyAX ());
+            Assert.Equal (8.0, system.GetB (2), 12);
+            Assert.True (system.Defactor ());
+            Assert.True (system.MultiplyAX ());
+            Assert.Equal (8.0, system.GetB (1), 12);
+
+            copy.AddToB (0, 1);
+            copy.AddToRow (0, 0, -2, 0);
+            Assert.False (copy.FactorAndBackSubstitute ());
+            Assert.False (copy.MultiplyAX ());
+            copy.Reset ();
+            Assert.Equal (0.0, copy.GetB (0));
+        }
+
+        [Fact] // job 18
+        public unsafe void KeysSortWithTheirTags ()
+        {
+            double* key = stackalloc double[] { 3, -1, 2, -1, 0 };
+            int* tag = stackalloc int[] { 0, 1, 2, 3, 4 };
+            Sort.InsertionSort (key, tag, 5);
+            for (int i = 0; i < 4; i++)
+                Assert.True (key[i] <= key[i + 1]);
+            Assert.Equal (0, tag[4]);
+            Assert.Equal (2, tag[3]);
+            Assert.Equal (4, tag[2]);
+            Assert.Equal (-1.0, key[0]);
+        }
+
+        [Fact] // job 20
+        public void ComparatorsApplyTolerances ()
+        {
+            Comparator comparator = new Comparator ();
+            comparator.SetCoordinateTol (1.0e-6, 0.0);
+            comparator.SetUnitTol (-1.0, 1.0e-3);
+            Assert.Equal (0.0, comparator.UnitAbsTol);
+            DTransform3d a = new DTransform3d (1, 0, 0, 100, 0, 1, 0, 0, 0, 0, 1, 0);
+            DTransform3d b = new DTransform3d (1, 0, 0, 100.0 + 1.0e-7, 0, 1.0 + 1.0e-4, 0, 0, 0, 0, 1, 0);
+            Assert.True (comparator.WithinTolerance (ref a, ref b, ToleranceMode.Unit, ToleranceMode.Coordinate));
+            b = new DTransform3d (1, 0, 0, 100.0 + 1.0e-5, 0, 1.0 + 1.0e-4, 0, 0, 0, 0, 1, 0);
+            Assert.False (comparator.WithinTolerance (ref a, ref b, ToleranceMode.Unit, ToleranceMode.Coordinate));
+            Assert.True (comparator.WithinTolerance (ref a, ref b, ToleranceMode.Unit, ToleranceMode.Unit));
+
+            Assert.True (comparator.WithinTolerance (1000.0, 1000.5, ToleranceMode.Unit));
+            Assert.False (comparator.WithinTolerance (1000.0, 1000.5, ToleranceMode.Coordinate));
+            DPoint3d p = new DPoint3d (1, 2, 3), q = new DPoint3d (1, 2, 3.0000001);
+            Assert.True (comparator.WithinTolerance (ref p, ref q, ToleranceMode.Coordinate));
+
+            Assert.False (comparator.WithinTolerance (Angle.FromRadians (0.01), Angle.FromRadians (0.01 + Angle.TWOPI.Radians)));
+            Assert.True (comparator.WithinPeriodicTolerance (Angle.FromRadians (0.01), Angle.FromRadians (0.01 - Angle.TWOPI.Radians)));
+            DVector3d x = new DVector3d (1, 0, 0), y = new DVector3d (0, 2, 0), minusX = new DVector3d (-3, 0, 0);
+            Assert.True (comparator.ArePerpendicular (ref x, ref y));
+            Assert.True (comparator.AreParallel (ref x, ref minusX));
+            Assert.False (comparator.AreParallel (ref x, ref y));
+        }
+
+        [Fact] // job 21
+        public void NumericUtilitiesDivideSolveAndCycle ()
+        {
+            double q;
+            Assert.True (Bentley.Geometry.Geometry.SafeDivide (out q, 1.0, 4.0, 7.0));
+            Assert.Equal (0.25, q);
+            Assert.False (Bentley.Geometry.Geometry.SafeDivide (out q, 1.0, 0.0, 7.0));
+            Assert.Equal (7.0, q);
+            double a = 2, b = 4, c = 6;
+            Assert.True (Bentley.Geometry.Geometry.SafeDivideInPlace (ref a, ref b, ref c, 2.0));
+            Assert.Equal (3.0, c);
+            Assert.False (Bentley.Geometry.Geometry.SafeDivideInPlace (ref a, ref b, ref c, 0.0));
+            Assert.Equal (3.0, c);
+
+            double x, y;
+            Assert.True (Bentley.Geometry.Geometry.Solve2x2 (out x, out y, 2, 1, 1, 3, 5, 10));
+            Assert.Equal (1.0, x, 12);
+            Assert.Equal (3.0, y, 12);
+            Assert.False (Bentley.Geometry.Geometry.Solve2x2 (out x, out y, 1, 2, 2, 4, 1, 1));
+            Assert.Equal (0.0, x);
+
+            Assert.Equal (2, Bentley.Geometry.Geometry.Cyclic3dAxis (-1));
+            Assert.Equal (1, Bentley.Geometry.Geometry.Cyclic3dAxis (7));
+            Assert.Equal (3, Bentley.Geometry.Geometry.Cyclic4dAxis (-1));
+            Assert.Equal (1, Bentley.Geometry.Geometry.Cyclic2dAxis (-3));
+
+            double low = 5, high = 5, max = -1;
+            Bentley.Geometry.Geometry.UpdateMinMax (ref low, ref high, 2);
+            Bentley.Geometry.Geometry.UpdateMinMax (ref low, ref high, 9);
+            Bentley.Geometry.Geometry.UpdateMaxAbs (ref max, -4);
+            Bentley.Geometry.Geometry.UpdateMin (ref low, 1);
+            Assert.Equal (new[] { 1.0, 9.0, 4.0 }, new[] { low, high, max });
+        }
+
         [Fact] // job 24, first part
         public void FirstPartRuntimeStartsAndStops ()
         {
