@@ -109,6 +109,23 @@ namespace Geometry.Tests
         }
 
         [Fact]
+        public void RepeatedRootsAreReportedOnce ()
+        {
+            double[] s = new double[4];
+            Assert.Equal (1, Roots.SolveQuadric (new double[] { 1, -2, 1 }, s));
+            Assert.Equal (1.0, s[0], 12);
+            Assert.Equal (2, Roots.SolveCubic (new double[] { -2, 5, -4, 1 }, s));
+            Assert.Equal (1.0, s[0], 6);
+            Assert.Equal (2.0, s[1], 6);
+            Assert.Equal (1, Roots.SolveCubic (new double[] { 0, 0, 0, 1 }, s));
+            Assert.Equal (0.0, s[0]);
+            int count = Roots.SolveQuartic (new double[] { 4, -12, 13, -6, 1 }, s);
+            for (int i = 0; i < count; i++)
+                Assert.True (Math.Abs (s[i] - 1) < 1.0e-6 || Math.Abs (s[i] - 2) < 1.0e-6);
+            Assert.True (count >= 2);
+        }
+
+        [Fact]
         public unsafe void ImplicitLineCutsUnitCircle ()
         {
             double c1, s1, c2, s2;
