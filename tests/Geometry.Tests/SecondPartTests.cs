@@ -36,6 +36,15 @@ namespace Geometry.Tests
             Assert.Equal (MSViews.STANDARDVIEW_Back, view);
             Assert.Equal (10.0, angle.Degrees, 9);
 
+            foreach (int isoView in new int[] { MSViews.STANDARDVIEW_Iso, MSViews.STANDARDVIEW_RightIso })
+                {
+                Assert.True (MSViews.RotationFromStandardView (out matrix, 2, Angle.FromDegrees (40), isoView));
+                Assert.True (MSViews.IsRotationFromStandardView (ref matrix, out axis, out angle, out view));
+                Assert.Equal (isoView, view);
+                Assert.Equal (2, axis);
+                Assert.Equal (40.0, angle.Degrees, 9);
+                }
+
             DMatrix3d skew = new DMatrix3d (1, 0.5, 0, 0, 1, 0, 0, 0, 1);
             Assert.False (MSViews.IsRotationFromStandardView (ref skew, out axis, out angle, out view));
         }

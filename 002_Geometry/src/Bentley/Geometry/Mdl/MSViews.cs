@@ -13,9 +13,9 @@ namespace Bentley.Geometry.Mdl
 	public struct MSViews
 	{
 		/// <summary>
-		/// Equals sqrt(3)/4, about 0.433, used in the isometric matrices.
+		/// Equals sqrt(2/3), about 0.816, used in the isometric matrices.
 		/// </summary>
-		private static readonly double	s2_3 = 0.5 * System.Math.Sqrt(0.75);
+		private static readonly double	s2_3 = System.Math.Sqrt(2.0 / 3.0);
 		private static readonly double	s1_2 = System.Math.Sqrt(0.5);
 		private static readonly double	s1_3 = 1.0 / System.Math.Sqrt(3.0);
 		private static readonly double	s1_6 = 1.0 / System.Math.Sqrt(6.0);
@@ -319,16 +319,16 @@ namespace Bentley.Geometry.Mdl
 	public static readonly DMatrix3d Iso
 		= new DMatrix3d
 				(
-				s2_3,  0.5 * s1_2,  -0.5 * s1_3,
-				0.0,   s1_3,   s1_3,
-				s2_3, -0.5 * s1_2, -0.5 * s1_3
+				s1_2, -s1_2,  0.0,
+				s1_6,  s1_6,  s2_3,
+				-s1_3, -s1_3, s1_3
 				);
 	public static readonly DMatrix3d RightIso
 		 = new DMatrix3d
 				(
-				s2_3,  0.5 * s1_2, 0.5 * s1_3,
-				0.0,   s1_3, - s1_3,
-				s2_3, -0.5 * s1_2, 0.5 * s1_3
+				s1_2,  s1_2,  0.0,
+				-s1_6, s1_6,  s2_3,
+				s1_3, -s1_3,  s1_3
 				);
 
 	}
