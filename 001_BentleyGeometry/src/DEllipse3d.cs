@@ -346,7 +346,9 @@ namespace Bentley.Geometry
             DVector3d unitNormal = DVector3d.Zero;
             DVector3d vector0 = DVector3d.Zero;
             DVector3d vector90 = DVector3d.Zero;
-            unitNormal.NormalizedCrossProduct (ref vector01, ref vector12);
+            // A zero cross product means the points are colinear or identical.
+            if (unitNormal.NormalizedCrossProduct (ref vector01, ref vector12) == 0.0)
+                return false;
             // vector0 and vector90 here are in-plane perpendiculars to the two chords, used only
             // as ray directions. The stored axes are rebuilt from the center below.
             vector0.CrossProduct (ref vector01, ref unitNormal);
@@ -809,6 +811,7 @@ namespace Bentley.Geometry
                         {
                         fraction = 1f;
                         distAtMin = distance;
+                        ClosePoint = bezPoint;
                         }
                     }
                 int i;
@@ -875,6 +878,8 @@ namespace Bentley.Geometry
             mCenter.ProductOf (ref transform, ref ellipse.mCenter);
             mVector0.ProductOf (ref transform, ref ellipse.mVector0);
             mVector90.ProductOf (ref transform, ref ellipse.mVector90);
+            mStartAngle = ellipse.mStartAngle;
+            mSweepAngle = ellipse.mSweepAngle;
             }
 
 

@@ -18,6 +18,8 @@ namespace Geometry.Tests
         {
             DPoint3d a = new DPoint3d (1, 0), b = new DPoint3d (0, 1), c = new DPoint3d (-1, 0);
             DEllipse3d arc = new DEllipse3d ();
+            DPoint3d zero = DPoint3d.Zero, twoX = new DPoint3d (2, 0);
+            Assert.False (arc.InitCircularArcFromStartMiddleEnd (ref zero, ref a, ref twoX));
             Assert.True (arc.InitCircularArcFromStartMiddleEnd (ref a, ref b, ref c));
             Near (DPoint3d.Zero, arc.Center);
             Assert.Equal (180.0, arc.SweepAngle.Degrees, 9);
@@ -33,6 +35,11 @@ namespace Geometry.Tests
             Assert.True (fraction == 0.0 || fraction == 1.0);
             arc.ClosestFractionAndPoint (ref space, false, out fraction, out close);
             Near (new DPoint3d (0, -1, 0), close);
+            DEllipse3d quarter = new DEllipse3d (0, 0, 2, 0, 0, 2, Angle.FromDegrees (0), Angle.FromDegrees (90));
+            space = new DPoint3d (-3, -1);
+            quarter.ClosestFractionAndPoint (ref space, true, out fraction, out close);
+            Assert.Equal (1.0, fraction);
+            Near (new DPoint3d (0, 2), close);
 
             DPoint3d corner = new DPoint3d (0, 0, 0);
             DVector3d alongX = new DVector3d (1, 0, 0), alongY = new DVector3d (0, 1, 0);
@@ -54,10 +61,13 @@ namespace Geometry.Tests
             tangentArc.ReverseComplementInPlace ();
             Assert.Equal (270.0, tangentArc.SweepAngle.Degrees, 9);
 
-            DTransform3d lift = new DTransform3d (1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 5);
-            DEllipse3d lifted = new DEllipse3d ();
-            lifted.ProductOf (ref lift, ref arc);
-            Near (new DPoint3d (1, 0, 5), lifted.PointAtFraction (0.0));
+            DTransform3d turnAndMove = new DTransform3d (0, -1, 0, 1, 1, 0, 0, 2, 0, 0, 1, 3);
+            DEllipse3d arc30To120 = new DEllipse3d (0, 0, 2, 0, 0, 2, Angle.FromDegrees (30), Angle.FromDegrees (90));
+            DEllipse3d moved = new DEllipse3d ();
+            moved.ProductOf (ref turnAndMove, ref arc30To120);
+            Assert.Equal (90.0, moved.SweepAngle.Degrees, 9);
+            Near (new DPoint3d (0, 2 + Math.Sqrt (3), 3), moved.PointAtFraction (0.0));
+            Near (new DPoint3d (1 - Math.Sqrt (3), 1, 3), moved.PointAtFraction (1.0));
         }
 
         [Fact] // job 15: arc length
