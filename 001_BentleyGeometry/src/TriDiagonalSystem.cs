@@ -328,11 +328,12 @@ namespace Bentley.Geometry
                     x[i] = x[i] - x[iu] * aLeft[i];
                     }
 
-                // backward pass: do the final transformation to get x
-                x[nB] = x[nB] / aDiag[nB];
+                // backward pass: do the final transformation to get x. Factor never tests the
+                // last pivot, so it is tested here.
+                if(!Geometry.SafeDivide (out x[nB], x[nB], aDiag[nB], 0.0))
+                    return false;
             
-                // Back substitution with U. The last pivot was never tested by SafeDivide, so it
-                // can be zero here.
+                // Back substitution with U.
                 for(i = nB - 1; i >= 0; i--)
                     x[i] = (x[i] - x[i + 1] * aRight[i]) / aDiag[i];
             

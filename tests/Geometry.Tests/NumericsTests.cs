@@ -63,6 +63,14 @@ namespace Geometry.Tests
             Assert.False (copy.MultiplyAX ());
             copy.Reset ();
             Assert.Equal (0.0, copy.GetB (0));
+
+            // [[1,1],[1,1]] is singular in its last pivot.
+            TriDiagonalSystem singular = new TriDiagonalSystem (2);
+            singular.SetRow (0, 0, 1, 1);
+            singular.SetRow (1, 1, 1, 0);
+            singular.SetB (0, 1);
+            singular.SetB (1, 2);
+            Assert.False (singular.FactorAndBackSubstitute ());
         }
 
         [Fact] // job 18
