@@ -1135,7 +1135,8 @@ namespace Bentley.Geometry
         newU.y = uy*c + vy*s;
         newV.x = vx*c - s*ux;
         newV.y = vy*c - uy*s;
-        ux = newU.x; uy = newU.y;
+        double newUz = uz*c + vz*s;
+        ux = newU.x; uy = newU.y; vz = vz*c - uz*s; uz = newUz;
         vx = newV.x; vy = newV.y;
         }
 /// <summary>Simultaneously replace VectorU by (c*VectorU+s*VectorV),

@@ -29,6 +29,16 @@ namespace Geometry.Tests
             Assert.True (diagonal.IsVectorInSmallerSector (ref w, ref up));
             Assert.False (v.IsVectorInCCWSector (ref w, ref up));
 
+            // A two-sided step on [[2,1,1],[1,2,0],[1,0,3]] turns 45 degrees and moves the z entries too.
+            double xx = 2, xy = 1, xz = 1, yx = 1, yy = 2, yz = 0, zx = 1, zy = 0, cosine, sine;
+            DVector2d r = DVector2d.UnitX, s = DVector2d.UnitY;
+            DVector2d.JacobiStep (ref xx, ref xy, ref xz, ref yx, ref yy, ref yz, ref zx, ref zy, out cosine, out sine, ref r, ref s);
+            Assert.Equal (0.0, xy, 12);
+            double half = Math.Sqrt (0.5);
+            double[] expected = { half, half, -half, -half }, found = { xz, zx, yz, zy };
+            for (int i = 0; i < 4; i++)
+                Assert.Equal (expected[i], found[i], 12);
+
             DPoint2d a = new DPoint2d (0, 0), b = new DPoint2d (10, 20);
             DPoint2d mid = DPoint2d.FromInterpolate (ref a, 0.5, ref b);
             Assert.Equal (10.0, mid.y);
