@@ -2135,9 +2135,9 @@ public struct DMatrix3d
         var normX = unitX.Normalize (ref XVector);
         normY = unitY.Normalize (ref YVector);
         var crossMagnitude = unitZ.NormalizedCrossProduct(ref unitX, ref unitY);
-        // Fails for a zero input, or when the cross product is small relative to the product of
-        // the lengths, i.e. nearly parallel vectors.
-        if (normX != 0.0 && normY != 0.0 && !(crossMagnitude <= normY * normX * tolerance))
+        // Fails for a zero input, or when the cross product of the unit vectors, the sine of
+        // their angle, is within tolerance of zero, i.e. nearly parallel vectors.
+        if (normX != 0.0 && normY != 0.0 && !(crossMagnitude <= tolerance))
             {
             // Y is rebuilt as Z cross X, giving Y perpendicular to X on the same side as the input
             // Y.
@@ -2260,7 +2260,10 @@ public struct DMatrix3d
                 SetColumn (primaryAxis, ref column0);
                 SetColumn (secondaryAxis, ref column1);
                 // Columns land at their original indices. When secondary is not cyclically next
-                // after primary, for example (0,2), the result has a negative determinant.
+                // after primary, for example (0,2), the third column is negated to keep the frame
+                // rigid.
+                if (secondaryAxis != Geometry.Cyclic3dAxis (primaryAxis + 1))
+                    column2.NegateInPlace ();
                 SetColumn (thirdAxis, ref column2);
                 }
             }

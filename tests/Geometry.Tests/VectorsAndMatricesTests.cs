@@ -79,11 +79,17 @@ namespace Geometry.Tests
             Assert.Equal (120.0, angle.Degrees, 9);
             Assert.Equal (Math.Sqrt (1.0 / 3), foundAxis.z, 12);
 
-            DVector3d u = new DVector3d (2, 0, 0), v = new DVector3d (1, 1, 0);
+            // Long vectors 45 degrees apart still make a frame.
+            DVector3d u = new DVector3d (1e7, 0, 0), v = new DVector3d (1e7, 1e7, 0);
             DMatrix3d frame = new DMatrix3d ();
             Assert.True (frame.InitOrthogonalFrameFromXYVectors (ref u, ref v));
             Assert.True (frame.IsRigid ());
             Assert.Equal (1.0, frame.GetEntry (1, 1), 12);
+
+            // Secondary axis 2 is not the successor of primary axis 0; the frame stays rigid.
+            DMatrix3d identity = DMatrix3d.Identity;
+            Assert.True (frame.SquareAndNormalizeColumnsOf (ref identity, 0, 2));
+            Near (DMatrix3d.Identity, frame);
         }
 
         [Fact]
