@@ -54,7 +54,7 @@ namespace Bentley.Geometry
         {
         /// <summary>
         /// Every tolerance is kept at zero or above by the setters; a zero pair makes the
-        /// comparisons exact, or strict for NearZero with two references.
+        /// comparisons exact.
         /// </summary>
         double mCoordinateAbsTol;
         double mCoordinateRelTol;
@@ -230,9 +230,9 @@ namespace Bentley.Geometry
         [return : MarshalAs(UnmanagedType.U1)]
         private bool NearZero(double xAbs, double xRefA, double xRefB, ToleranceMode Mode)
             {
-            // This test is strict (<), unlike the single-reference overload and the radians test.
-            // With all tolerances zero, even identical values fail here.
-            if (xAbs < EffectiveTol(Math.Max (xRefA, xRefB), Mode))
+            // Inclusive, like the single-reference overload and the radians test: with all
+            // tolerances zero, identical values pass.
+            if (xAbs <= EffectiveTol(Math.Max (xRefA, xRefB), Mode))
                 return true;
             return false;
             }

@@ -105,6 +105,9 @@ namespace Geometry.Tests
             Assert.False (comparator.WithinTolerance (1000.0, 1000.5, ToleranceMode.Coordinate));
             DPoint3d p = new DPoint3d (1, 2, 3), q = new DPoint3d (1, 2, 3.0000001);
             Assert.True (comparator.WithinTolerance (ref p, ref q, ToleranceMode.Coordinate));
+            Comparator exact = new Comparator ();
+            exact.SetCoordinateTol (0.0, 0.0);
+            Assert.True (exact.WithinTolerance (2.0, 2.0, ToleranceMode.Coordinate));
 
             Assert.False (comparator.WithinTolerance (Angle.FromRadians (0.01), Angle.FromRadians (0.01 + Angle.TWOPI.Radians)));
             Assert.True (comparator.WithinPeriodicTolerance (Angle.FromRadians (0.01), Angle.FromRadians (0.01 - Angle.TWOPI.Radians)));
