@@ -1687,13 +1687,10 @@ public double SumOffDiagonalSquares
 (
 )
             {
-            // This sum includes the translation entries as well as the six off-diagonal matrix
-            // entries. A pure translation therefore gives a nonzero result.
             return
                 coffxy*coffxy + coffxz*coffxz +
                 coffyx*coffyx                 + coffyz*coffyz +
-                coffzx*coffzx + coffzy*coffzy                 +
-                coffxw*coffxw + coffyw*coffyw + coffzw*coffzw;
+                coffzx*coffzx + coffzy*coffzy;
             }
 /// <summary>    
 ///     Returns the range of the absolute values of the diagonal entries 

@@ -138,6 +138,7 @@ namespace Geometry.Tests
             both.Multiply (ref q, ref p);
             Assert.Equal (3.0, q.x, 12);
             Assert.Equal (8.0, q.y, 12);
+            Assert.Equal (0.0, shift.SumOffDiagonalSquares ());
 
             DTransform3d flat = new DTransform3d (1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0);
             Assert.False (inverse.InverseOf (ref flat));
