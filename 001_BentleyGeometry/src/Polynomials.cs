@@ -135,17 +135,24 @@ namespace Bentley.Geometry
                     {
                         CoffR[i] = CoffP[i] * ScaleP;
                     }
-                    return DegreeP;
+                    k = DegreeP;
                 }
-                for (k = 0; k <= DegreeP; k += 1)
+                else
                 {
-                    CoffR[k] = CoffP[k] * ScaleP + CoffQ[k] * ScaleQ;
+                    for (k = 0; k <= DegreeP; k += 1)
+                    {
+                        CoffR[k] = CoffP[k] * ScaleP + CoffQ[k] * ScaleQ;
+                    }
+                    for (k = DegreeP + 1; k <= DegreeQ; k += 1)
+                    {
+                        CoffR[k] = CoffQ[k] * ScaleQ;
+                    }
+                    k = DegreeQ;
                 }
-                for (k = DegreeP + 1; k <= DegreeQ; k += 1)
-                {
-                    CoffR[k] = CoffQ[k] * ScaleQ;
-                }
-                return DegreeQ;
+                // Exact leading zeros are trimmed, as in Product.
+                while (k >= 0 && CoffR[k] == 0.0)
+                    k -= 1;
+                return k;
             }
 
             /// <summary>

@@ -62,6 +62,7 @@ namespace Geometry.Tests
             double[] r = new double[3];
             Assert.Equal (2, Polynomials.Power.Sum (p, 2, 2.0, q, 1, -1.0, r));
             Assert.Equal (new double[] { 3, 3, 6 }, r);
+            Assert.Equal (0, Polynomials.Power.Sum (new double[] { 1, 0, 1 }, 2, 1.0, new double[] { 0, 0, 1 }, 2, -1.0, r));
             double[] f = new double[3];
             Assert.Equal (2, Polynomials.Power.ProductWithLinearFactor (q, 1, 3.0, f));
             Assert.Equal (new double[] { 3, -4, 1 }, f);
