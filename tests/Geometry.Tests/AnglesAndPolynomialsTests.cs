@@ -165,6 +165,7 @@ namespace Geometry.Tests
             Polynomials.Power.Accumulate (down, Polynomials.Trig.W, 1.0);
             Assert.True (Polynomials.Trig.SolveAngles (down, 2, 1.0, angles, out count));
             Assert.Equal (-90.0, angles[count - 1].Degrees, 9);
+            Assert.False (Polynomials.Trig.SolveAngles (new double[3], 2, 1.0, angles, out count));
 
             // Unit circle against the circle of radius 1 centered at (1,0): points at +-60 degrees.
             Angle[] onEllipse = new Angle[4], onCircle = new Angle[4];

@@ -123,6 +123,7 @@ namespace Geometry.Tests
             double[] fa = new double[4], fb = new double[4];
             DPoint3d[] pa = new DPoint3d[4], pb = new DPoint3d[4];
             int count;
+            Assert.False (DEllipse3d.IntersectXY (ref circleA, ref circleA, fa, pa, fb, pb, out count));
             Assert.True (DEllipse3d.IntersectXY (ref circleA, ref circleB, fa, pa, fb, pb, out count));
             Assert.Equal (2, count);
             for (int i = 0; i < count; i++)

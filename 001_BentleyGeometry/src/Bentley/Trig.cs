@@ -98,7 +98,7 @@ namespace Bentley
 				// Walk down from nominal degree.
 				i = nominalDegree;
 				NumRoots = 0;
-				while (i > 0)
+				while (i >= 0)
 				{
 					if (Math.Abs (Coff[i]) > tol)
 						break;
