@@ -120,12 +120,16 @@ public class IndexedPoints: IndexedPointsReadonly, IIndexedPoints
     [System.Runtime.CompilerServices.IndexerName("Point")]
     public virtual new DPoint3d this [[Description ("Destination index.")]int ndx]
         {
+        [Description ("Property reader for indexed point")]
+        get
+            {
+            return m_points[ndx];
+            }
         [Description ("Property writer to set the point at an index.")]
         [param: Description ("Replacement point.")]
         set
             {
-            // This indexer only adds a setter; reads still go through the base getter, and an
-            // index outside the array throws.
+            // An index outside the array throws.
             m_points[ndx] = value;
             }
         }

@@ -120,6 +120,17 @@ namespace Bentley.Geometry
     /// </summary>
     public interface IIndexedPoints : IGetIndexedPoints, ISetIndexedPoints
         {
+        /// <summary>
+        /// <para>Property read/write for point at an integer index.</para>
+        /// </summary>
+        [System.Runtime.CompilerServices.IndexerName("Point")]
+        new DPoint3d this[[ComponentModel.DescriptionAttribute("Point index.")] int Index] {
+            [ComponentModel.DescriptionAttribute("Property reader for indexed point")]
+            get;
+            [ComponentModel.DescriptionAttribute("Property writer for point with integer index.")]
+            [param: ComponentModel.DescriptionAttribute("New value.")]
+            set;
+            }
         }
     /// <summary>
     /// Interface for IScalarFunction for small number of simple uses.

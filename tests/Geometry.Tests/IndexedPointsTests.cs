@@ -9,10 +9,11 @@ namespace Geometry.Tests
         public void PointsCopyThroughArraysAndBuffers ()
         {
             DPoint3d[] wrapped = { new DPoint3d (1, 0, 0), new DPoint3d (2, 0, 0), new DPoint3d (3, 0, 0), new DPoint3d (4, 0, 0) };
-            IIndexedPoints points = new IndexedPoints (wrapped);
+            IndexedPoints concrete = new IndexedPoints (wrapped);
+            IIndexedPoints points = concrete;
             IGetIndexedPoints reader = points;
             Assert.Equal (4, reader.PointCount);
-            Assert.Equal (3.0, reader[2].x);
+            Assert.Equal (3.0, concrete[2].x);
 
             DPoint3d[] buffer = new DPoint3d[3];
             reader.GetPoints (out buffer[1], 2, 2);
@@ -24,7 +25,8 @@ namespace Geometry.Tests
             ISetIndexedPoints writer = points;
             writer.SetPoints (ref source[0], 1, 2);
             Assert.Equal (new[] { 8.0, 9.0, 3.0, 4.0 }, System.Array.ConvertAll (wrapped, p => p.x));
-            writer[3] = source[0];
+            points[3] = source[0];
+            Assert.Equal (7.0, points[3].x);
             writer.SetPoints (source, 0, 1, 2);
             Assert.Equal (new[] { 8.0, 9.0, 7.0, 7.0 }, System.Array.ConvertAll (reader.GetPoints (), p => p.x));
 
