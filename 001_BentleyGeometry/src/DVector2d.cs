@@ -1136,7 +1136,9 @@ namespace Bentley.Geometry
         newV.x = vx*c - s*ux;
         newV.y = vy*c - uy*s;
         double newUz = uz*c + vz*s;
-        ux = newU.x; uy = newU.y; vz = vz*c - uz*s; uz = newUz;
+        vz = vz*c - uz*s;
+        uz = newUz;
+        ux = newU.x; uy = newU.y;
         vx = newV.x; vy = newV.y;
         }
 /// <summary>Simultaneously replace VectorU by (c*VectorU+s*VectorV),
