@@ -288,20 +288,19 @@ ref DVector3d value
     /// <summary>Get a single entry of the entire 3x4 transform by index.</summary>
     /// <param name="row">Row index (0..2, interpretted cyclically)
     ///</param>
-    /// <param name="col">Column index (0..2, interpretted cyclically)
+    /// <param name="col">Column index (0..3, interpretted cyclically)
     ///</param>
 [DescriptionAttribute ("Get a single entry of the entire 3x4 transform by index.")]
 public double GetEntry
 (
 [DescriptionAttribute ("Row index (0..2, interpretted cyclically)")]
 int row,
-[DescriptionAttribute ("Column index (0..2, interpretted cyclically)")]
+[DescriptionAttribute ("Column index (0..3, interpretted cyclically)")]
 int col
 )
             {
-            // The row wraps modulo 3 and the column through Cyclic4dAxis. Only column indices 0
-            // and 1 select their own entry, and every other wrapped value falls to the last
-            // branch.
+            // The row wraps modulo 3 and the column through Cyclic4dAxis, so column 3 selects
+            // the translation entry.
             row   = Geometry.Cyclic3dAxis (row);
             col    = Geometry.Cyclic4dAxis (col);
             double result;
@@ -315,9 +314,13 @@ int col
                     {
                     result = coffxy;
                     }
-                else
+                else if (col == 2)
                     {
                     result = coffxz;
+                    }
+                else
+                    {
+                    result = coffxw;
                     }
                 }
             else if (row == 1)
@@ -330,9 +333,13 @@ int col
                     {
                     result = coffyy;
                     }
-                else
+                else if (col == 2)
                     {
                     result = coffyz;
+                    }
+                else
+                    {
+                    result = coffyw;
                     }
                 }
             else
@@ -345,9 +352,13 @@ int col
                     {
                     result = coffzy;
                     }
-                else
+                else if (col == 2)
                     {
                     result = coffzz;
+                    }
+                else
+                    {
+                    result = coffzw;
                     }
                 }
             return result;
@@ -357,7 +368,7 @@ int col
     ///</summary>
     /// <param name="row">Row index (0..3, interpretted cyclically)
     ///</param>
-    /// <param name="col">Column index (0..2, interpretted cyclically)
+    /// <param name="col">Column index (0..3, interpretted cyclically)
     ///</param>
     /// <param name="value">value:</param>
 [DescriptionAttribute ("Get a single entry of the entire 3x4 transform by index.")]
@@ -365,14 +376,13 @@ public void SetEntry
 (
 [DescriptionAttribute ("Row index (0..3, interpretted cyclically)")]
 int row,
-[DescriptionAttribute ("Column index (0..2, interpretted cyclically)")]
+[DescriptionAttribute ("Column index (0..3, interpretted cyclically)")]
 int col,
 [DescriptionAttribute ("value:")]
 double value
 )
             {
-            // The wrapping matches GetEntry, so a column index outside 0 and 1 writes the xz, yz
-            // or zz entry.
+            // The wrapping matches GetEntry, so column 3 writes the translation entry.
             row   = Geometry.Cyclic3dAxis (row);
             col    = Geometry.Cyclic4dAxis (col);
             if (row == 0)
@@ -385,9 +395,13 @@ double value
                     {
                     coffxy = value;
                     }
-                else
+                else if (col == 2)
                     {
                     coffxz = value;
+                    }
+                else
+                    {
+                    coffxw = value;
                     }
                 }
             else if (row == 1)
@@ -400,9 +414,13 @@ double value
                     {
                     coffyy = value;
                     }
-                else
+                else if (col == 2)
                     {
                     coffyz = value;
+                    }
+                else
+                    {
+                    coffyw = value;
                     }
                 }
             else
@@ -415,9 +433,13 @@ double value
                     {
                     coffzy = value;
                     }
-                else
+                else if (col == 2)
                     {
                     coffzz = value;
+                    }
+                else
+                    {
+                    coffzw = value;
                     }
                 }
             }

@@ -122,6 +122,12 @@ namespace Geometry.Tests
             DVector3d v = new DVector3d (1, 2, 3);
             t.MultiplyInPlace (ref v);
             Assert.Equal (6.0, v.z, 12);
+            Assert.Equal (6.0, t.GetEntry (1, 3));
+            Assert.Equal (0.0, t.GetEntry (1, 2));
+            t.SetEntry (2, 3, 9.0);
+            Assert.Equal (9.0, t.GetTranslation ().z);
+            Assert.Equal (2.0, t.GetEntry (2, 2));
+            t.SetEntry (2, 3, 7.0);
 
             DTransform3d inverse = new DTransform3d (), both = new DTransform3d ();
             Assert.True (inverse.InverseOf (ref t));
