@@ -150,9 +150,9 @@ public class IndexedPoints: IndexedPointsReadonly, IIndexedPoints
     [Description ("Equivalent to SetPoints(pointArray, 0, pointArray->Length, 0);")]
     public virtual void SetPoints ([Description ("Source array")]DPoint3d[] pointArray)
         {
-        // The count comes from the wrapped array, not the source, so a source shorter than
-        // m_points throws, and a longer one has its extra tail ignored.
-        Array.Copy (pointArray, 0, m_points, 0, m_points.Length);
+        // The count comes from the source, so a shorter source overwrites only the first
+        // entries, and a source longer than m_points throws.
+        Array.Copy (pointArray, 0, m_points, 0, pointArray.Length);
         }
     /// <summary>
     ///     Copy a subset from the beginning of an array.

@@ -32,6 +32,8 @@ namespace Geometry.Tests
 
             IGetIndexedPoints readonlyPoints = new IndexedPointsReadonly (wrapped);
             Assert.Equal (9.0, readonlyPoints.GetPoints (1, 1)[0].x);
+            concrete.SetPoints (new[] { new DPoint3d (5, 0, 0) });
+            Assert.Equal (new[] { 5.0, 9.0, 7.0, 7.0 }, System.Array.ConvertAll (wrapped, p => p.x));
         }
     }
 }
