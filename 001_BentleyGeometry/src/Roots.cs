@@ -370,7 +370,16 @@ namespace Bentley.Geometry
             // coefficients do not produce false double roots.
             rd = (Math.Abs (ae) + Math.Abs (v3) + Math.Abs (v2)) * s_quadricRelTol;
 
-            if (c < -rd)
+            if (a == 0.0)
+                {
+                // A linear curve has the one root (y0 - e)/(-2b). A flat one (b = 0 as well) has
+                // none that can be listed, so SafeDivide fails and no root is returned.
+                numUVal = Geometry.SafeDivide (out rc, -v0, 2.0 * b, 0.0) ? 1 : 0;
+                uvals[0] = rc;
+                if (bRestrictSolutionsTo01 && (rc < 0.0 || rc > 1.0))
+                    numUVal = 0;
+                }
+            else if (c < -rd)
                 numUVal = 0;
             else if (c > rd)
                 {

@@ -105,6 +105,9 @@ namespace Geometry.Tests
             Assert.Equal (0.5 - Math.Sqrt (0.125), u[0], 12);
             Assert.Equal (1, Roots.SolveBezierQuadric (0, 0, 1, 0.25, u, true));
             Assert.Equal (0.5, u[0], 12);
+            Assert.Equal (1, Roots.SolveBezierQuadric (0, 1, 2, 3, u, false));
+            Assert.Equal (1.5, u[0], 12);
+            Assert.Equal (0, Roots.SolveBezierQuadric (2, 2, 2, 3, u, false));
             Assert.Equal (1, Roots.SolveBezierQuartic (0, 0, 0, 0, 1, 0.0625, u, true));
             Assert.Equal (0.5, u[0], 9);
         }
