@@ -633,10 +633,10 @@ namespace Bentley.Geometry
             pointA = DPoint3d.FromSumOf (ref aOrigin, ref uHatNA, fA);
             pointB = DPoint3d.FromSumOf (ref bOrigin, ref vHatNA, fB);
             // Dividing a distance by the direction length gives a fraction, e.g. distance 6 along
-            // a direction of length 3 gives fraction 2. A zero-length direction gives division by
-            // zero here.
-            fractionA = fA / magU;
-            fractionB = fB / magV;
+            // a direction of length 3 gives fraction 2. A zero-length direction gives fraction 0
+            // and the result false.
+            bOK &= Geometry.SafeDivide (out fractionA, fA, magU, 0.0);
+            bOK &= Geometry.SafeDivide (out fractionB, fB, magV, 0.0);
             segment = new DSegment3d (ref pointA, ref pointB);
             return bOK;
             }

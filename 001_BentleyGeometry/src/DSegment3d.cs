@@ -378,10 +378,9 @@ public struct DSegment3d
         // parameters are turned into fractions.
         pointB = DPoint3d.FromSumOf (ref pb0, ref curve1, fractionB);
         pointA = DPoint3d.FromSumOf (ref pa0, ref curve0, fractionA);
-        // For a zero-length line, L0 or L1 is zero and this division gives infinity or NaN; it is
-        // not guarded.
-        fractionA /= L0;
-        fractionB /= L1;
+        // For a zero-length line, L0 or L1 is zero; its fraction is then 0 and the result false.
+        planar &= Geometry.SafeDivide (out fractionA, fractionA, L0, 0.0);
+        planar &= Geometry.SafeDivide (out fractionB, fractionB, L1, 0.0);
             {
             DSegment3d ca0;
             ca0 = default (DSegment3d);

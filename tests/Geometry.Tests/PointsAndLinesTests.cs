@@ -56,6 +56,10 @@ namespace Geometry.Tests
 
             DRay3d parallel = DRay3d.FromOriginAndDirection (0, 1, 0, 4, 0, 0);
             Assert.False (DRay3d.ClosestApproachSegment (ref ray, ref parallel, out approach, out fa, out fb));
+            DRay3d still = DRay3d.FromOriginAndDirection (1, 1, 4, 0, 0, 0);
+            Assert.False (DRay3d.ClosestApproachSegment (ref ray, ref still, out approach, out fa, out fb));
+            Assert.Equal (0.5, fa, 12);
+            Assert.Equal (0.0, fb);
         }
 
         [Fact]
@@ -98,6 +102,10 @@ namespace Geometry.Tests
             DSegment3d approach;
             Assert.True (DSegment3d.ClosestApproachSegment (ref segA, ref segB, out approach, out fa, out fb));
             Assert.Equal (5.0, approach.Length, 12);
+            DSegment3d dot = new DSegment3d (2, 3, 2, 3);
+            Assert.False (DSegment3d.ClosestApproachSegment (ref segA, ref dot, out approach, out fa, out fb));
+            Assert.Equal (0.5, fa, 12);
+            Assert.Equal (0.0, fb);
             DSegment3d segC = new DSegment3d (0, 1, 4, 1);
             Assert.False (DSegment3d.IntersectXY (ref segA, ref segC, out fa, out pa, out fb, out pb));
         }
