@@ -57,13 +57,13 @@ namespace Bentley.Geometry
             // With numControlPoints of 0, n is -1 and this index falls before pRight. Callers must
             // pass at least one control point.
             pRight[n] = pLeft[n];
-            // Each pass overwrites pLeft from index j upward, keeping the entries below j as
-            // finished left-half values. The last entry of each pass fills pRight from its end
-            // toward the start.
+            // Each pass overwrites pLeft from its end down to index j, so every entry still reads
+            // the previous pass's pLeft[i - 1], keeping the entries below j as finished left-half
+            // values. The last entry of each pass fills pRight from its end toward the start.
             for (j = 1; j < numControlPoints; j++)
                 {
-                for (i = j; i < numControlPoints; i++)
-                    pLeft[i] = u * pLeft[i - 1] + u1 * pLeft[i];
+                for (i = n; i >= j; i--)
+                    pLeft[i] = u1 * pLeft[i - 1] + u * pLeft[i];
 
                 pRight[n - j] = pLeft[n];
                 }
