@@ -246,7 +246,8 @@ namespace Bentley.Geometry
                 for (int i = DegreeP;i > 0;--i)
                 {
                     CoffP[i] = CoffP[i - 1] - CoffP[i] * a;
-                }				CoffP[0] = -(CoffP[0] * a);
+                }
+                CoffP[0] = -(CoffP[0] * a);
                 
                 int resultDegree = DegreeP + 1;
                 if (resultDegree >= 0)

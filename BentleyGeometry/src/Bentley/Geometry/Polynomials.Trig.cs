@@ -1,6 +1,5 @@
 using System;
-namespace Bentley
-	.Geometry
+namespace Bentley.Geometry
 {
 	using System.ComponentModel;
     
@@ -80,12 +79,11 @@ namespace Bentley
 				bool success;
 				
 				double fi;
-				Angle anglea;
 				// The tolerance scales with the larger of the caller's reference value and the
 				// largest coefficient, so leading terms are dropped relative to the overall size
 				// of the problem.
 				double coffMagnitude = Math.Abs (ReferenceCoefficient);
-				roots = new double[nominalDegree];roots.Initialize();
+				roots = new double[nominalDegree];
 				for (i = 0;i <= nominalDegree;i++)
 				{
 					fi = Math.Abs (Coff[i]);
@@ -105,7 +103,7 @@ namespace Bentley
 					i--;
 				}
 				
-				if (i == - (1))
+				if (i == -1)
 					return false;
 				
 				// These are the easy ones
@@ -143,8 +141,7 @@ namespace Bentley
 				// root and is added explicitly.
 				if (i < nominalDegree)
 				{
-					anglea = Angle.FromRadians (- (Math.PI / 2.0));
-					Angles[NumRoots++] = anglea;
+					Angles[NumRoots++] = Angle.FromRadians (-Math.PI / 2.0);
 				}
 				
 				return success;
@@ -165,7 +162,7 @@ namespace Bentley
 				
 				// The coefficients are axx*CC + ayy*SS + axy*SC + ax*CW + ay*SW + a1*WW, which is
 				// the conic times W^2. All the tables fit in 5 slots.
-				double[] coffs = new double[5];coffs.Initialize();
+				double[] coffs = new double[5];
 				Polynomials.Power.Zero (coffs);
 				Polynomials.Power.Accumulate (coffs, SS, ayy);
 				Polynomials.Power.Accumulate (coffs, CC, axx);
@@ -175,14 +172,14 @@ namespace Bentley
 				Polynomials.Power.Accumulate (coffs, WW, a1);
 				// The reference magnitude is the largest input coefficient, so the tolerance
 				// reflects the conic's scale and not just the expanded coefficients.
-				double ref_shd = 0.0;
-				Geometry.UpdateMaxAbs (ref ref_shd, axx);
-				Geometry.UpdateMaxAbs (ref ref_shd, ayy);
-				Geometry.UpdateMaxAbs (ref ref_shd, axy);
-				Geometry.UpdateMaxAbs (ref ref_shd, ax);
-				Geometry.UpdateMaxAbs (ref ref_shd, ay);
-				Geometry.UpdateMaxAbs (ref ref_shd, a1);
-				return SolveAngles (coffs, 4, ref_shd, Angles, out NumAngle);
+				double referenceCoefficient = 0.0;
+				Geometry.UpdateMaxAbs (ref referenceCoefficient, axx);
+				Geometry.UpdateMaxAbs (ref referenceCoefficient, ayy);
+				Geometry.UpdateMaxAbs (ref referenceCoefficient, axy);
+				Geometry.UpdateMaxAbs (ref referenceCoefficient, ax);
+				Geometry.UpdateMaxAbs (ref referenceCoefficient, ay);
+				Geometry.UpdateMaxAbs (ref referenceCoefficient, a1);
+				return SolveAngles (coffs, 4, referenceCoefficient, Angles, out NumAngle);
 			}
 
 			[DescriptionAttribute(			"Intersect a parametric ellipse with a unit circle.")]
