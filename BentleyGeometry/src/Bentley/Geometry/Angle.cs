@@ -72,11 +72,9 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Evaluate 2 argument arctan and return as strongly typed Angle.")]
         public static Angle Atan2([DescriptionAttribute ("Numerator for arctan")] double y, [DescriptionAttribute ("Denominator for arctan")] double x)
             {
-            Angle result = new Angle ();
             // Math.Atan2 takes y first, so the quadrant is resolved from both signs. (0, -1) gives
             // PI rather than an error.
-            result = new Angle (System.Math.Atan2 (y, x));
-            return result;
+            return new Angle (System.Math.Atan2 (y, x));
             }
         /// <summary>
         /// Take an inverse cosine and return it as an angle between 0 and Pi.
@@ -84,11 +82,9 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Evaluate arccosine and return as strongly typed Angle.")]
         public static Angle Acos([DescriptionAttribute ("Cosine to invert")] double x)
             {
-            Angle result = new Angle ();
             // Math.Acos returns NaN for inputs outside [-1, 1]. The NaN is wrapped as is, with no
             // clamping, so callers must pass a value already in range.
-            result = new Angle (System.Math.Acos (x));
-            return result;
+            return new Angle (System.Math.Acos (x));
             }
         /// <summary>
         /// Take an inverse sine and return it as an angle between -Pi/2 and Pi/2
@@ -96,10 +92,8 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Evaluate arcsine and return as strongly typed Angle.")]
         public static Angle Asin([DescriptionAttribute ("Sine to invert")]double x)
             {
-            Angle result = new Angle ();
             // Math.Asin likewise returns NaN outside [-1, 1]. The NaN is stored without clamping.
-            result = new Angle (System.Math.Asin (x));
-            return result;
+            return new Angle (System.Math.Asin (x));
             }
 
         /// <summary>
@@ -108,11 +102,9 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Evaluate arctan and return as strongly typed Angle.")]
         public static Angle Atan([DescriptionAttribute ("Tangent to invert")] double x)
             {
-            Angle result = new Angle ();
             // Single-argument arctan cannot tell opposite quadrants apart. The result always lies
             // in (-PI/2, PI/2), so use Atan2 when the signs of both components matter.
-            result = new Angle (System.Math.Atan (x));
-            return result;
+            return new Angle (System.Math.Atan (x));
             }
         /// <summary>
         /// Promote a raw double to a stronlgly typed Angle.
@@ -120,12 +112,10 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Convert untyped degrees to typed Angle")]
         public static Angle FromDegrees([DescriptionAttribute ("degrees to promote to strongly typed Angle")] double degrees)
             {
-            Angle result = new Angle ();
             // Degrees are converted once here. The stored value is radians, so later reads of
             // Degrees go through a second conversion and may differ from the input in the last
             // bits.
-            result = new Angle (DegreesToRadians (degrees));
-            return result;
+            return new Angle (DegreesToRadians (degrees));
             }
         /// <summary>
         /// Promote a raw double to a stronlgly typed Angle.
@@ -133,9 +123,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Convert untyped radians to typed Angle")]
         public static Angle FromRadians([DescriptionAttribute ("radians to promote to strongly typed Angle")] double radians)
             {
-            Angle result = new Angle ();
-            result = new Angle (radians);
-            return result;
+            return new Angle (radians);
             }
         /// <summary>
         /// Return the sum of two angles. </summary>
@@ -144,9 +132,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Return the sum of two angles.")]
         public static Angle FromSumOf([DescriptionAttribute ("First angle")] Angle angle0, [DescriptionAttribute ("Second angle")] Angle angle1)
             {
-            Angle result = new Angle ();
-            result = new Angle (angle0.mRadians + angle1.mRadians);
-            return result;
+            return new Angle (angle0.mRadians + angle1.mRadians);
             }
         /// <summary>
         /// Return start + sweep * fraction.
@@ -157,12 +143,10 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Add a start angle and fraction of sweep")]
         public static Angle FromSumOf([DescriptionAttribute ("Start angle")] Angle start, [DescriptionAttribute ("Sweep angle")] Angle sweep, [DescriptionAttribute ("Fraction to be applied to sweep.")] double fraction)
             {
-            Angle result = new Angle ();
             // Linear interpolation over the sweep with no normalization. Fractions outside [0, 1]
             // extrapolate past either end. For example, start 0, sweep PI and fraction 1.5 give
             // 1.5*PI.
-            result = new Angle (sweep.mRadians * fraction + start.mRadians);
-            return result;
+            return new Angle (sweep.mRadians * fraction + start.mRadians);
             }
 
         /// <summary> Normalizes an angle in radians to a range of -PI to +PI. </summary>
@@ -248,9 +232,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Return an angle adjusted into the range 0 to 2PI")]
         public  Angle NormalizeToPositive ()
             {
-            Angle result = new Angle ();
-            result = new Angle (NormalizeRadiansToPositive (mRadians));
-            return result;
+            return new Angle (NormalizeRadiansToPositive (mRadians));
             }
         /// <summary> Normalizes an angle in radians to a range of -PI to +PI. </summary>
         /// <returns> Normalized angle </returns>
@@ -258,9 +240,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Return an angle adjusted into the range -PI to +PI")]
         public Angle NormalizeAroundZero ()
             {
-            Angle result = new Angle ();
-            result = new Angle (NormalizeRadiansAroundZero (mRadians));
-            return result;
+            return new Angle (NormalizeRadiansAroundZero (mRadians));
             }
         /// <summary> Computes the fraction along a linear path where a swept angle intersects an angle. </summary>
         /// <param name="theta"> (=) theta </param>
@@ -388,9 +368,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Return the negative of the instance angle.")]
         public Angle Negation ()
             {
-            Angle result = new Angle ();
-            result = new Angle (-mRadians);
-            return result;
+            return new Angle (-mRadians);
             }
         /// <summary>
         /// Negate the instance angle in place.
@@ -414,9 +392,7 @@ namespace Bentley.Geometry
                 a = this.mRadians - Angle.TWOPI.Radians;
             else
                 a = this.mRadians + Angle.TWOPI.Radians;
-            Angle result = new Angle();
-            result = new Angle(a);
-            return result;
+            return new Angle(a);
             }
 
         /// <summary>
@@ -426,15 +402,13 @@ namespace Bentley.Geometry
         public Angle ForwardComplement ()
             {
             double a;
-            Angle result = new Angle ();
             // Same-sense complement. 1.5*PI becomes 0.5*PI, and -0.5*PI becomes -1.5*PI. Zero
             // takes the else branch and becomes -2PI.
             if (this.mRadians > 0.0)
                 a = Angle.TWOPI.Radians - this.mRadians;
             else
                 a = -Angle.TWOPI.Radians - this.mRadians;
-            result = new Angle (a);
-            return result;
+            return new Angle (a);
             }
 
         #endregion
@@ -526,9 +500,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Operator overload for unary negation")]
         public static Angle operator -([DescriptionAttribute ("Angle to negate")] Angle angle)
             {
-            Angle result = new Angle ();
-            result = new Angle (-angle.mRadians);
-            return result;
+            return new Angle (-angle.mRadians);
             }
         /// <summary> Overloaded unary plus operation. </summary>
         /// <param name="angle"> (=)  </param>
@@ -537,9 +509,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Operator overload for unary plus")]
         public static Angle operator +([DescriptionAttribute ("Input Angle")] Angle angle)
             {
-            Angle result = new Angle ();
-            result = new Angle (angle.mRadians);
-            return result;
+            return new Angle (angle.mRadians);
             }
         /// <summary> Overloaded operation for multiply double by an angle. </summary>
         /// <param name="a"> (=)  </param>
@@ -549,10 +519,8 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Operator overload for multiplication of double and an Angle")]
         public static Angle operator * ([DescriptionAttribute ("double term")] double a, [DescriptionAttribute ("Angle term")] Angle angle)
             {
-            Angle result = new Angle ();
             // Pure scaling. No wrap is applied, so results may leave any normalized range.
-            result = new Angle (angle.mRadians * a);
-            return result;
+            return new Angle (angle.mRadians * a);
             }
         /// <summary> Overloaded operation for multiply an angle by a double. </summary>
         /// <param name="angle"> (=)  </param>
@@ -562,9 +530,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Operator overload for multiplication of an Angle and a double")]
         public static Angle operator * ([DescriptionAttribute ("Angle term")] Angle angle, [DescriptionAttribute ("double term")] double a)
             {
-            Angle result = new Angle ();
-            result = new Angle (angle.mRadians * a);
-            return result;
+            return new Angle (angle.mRadians * a);
             }
 
         /// <summary> Overloaded addition operation for two angles. </summary>
@@ -575,11 +541,8 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Operator overload for adding two Angles")]
         public static Angle operator + ([DescriptionAttribute ("First Angle")] Angle angle0, [DescriptionAttribute ("second angle")] Angle angle1)
             {
-            Angle result = new Angle ();
             // The sum is not normalized. For example, 1.5*PI + 1.5*PI gives 3*PI.
-            result = new Angle (angle0.mRadians + angle1.mRadians);
-
-            return result;
+            return new Angle (angle0.mRadians + angle1.mRadians);
             }
         /// <summary>
         /// Overloaded subtraction operation for two angles.
@@ -590,11 +553,9 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Operator overload for subtracting two Angles")]
         public static Angle operator - ([DescriptionAttribute ("First Angle")]Angle angle0,[DescriptionAttribute ("second angle")] Angle angle1)
             {
-            Angle result = new Angle ();
             // The difference is not normalized either. Call NormalizeAroundZero if a shortest
             // signed turn is wanted.
-            result = new Angle (angle0.mRadians - angle1.mRadians);
-            return result;
+            return new Angle (angle0.mRadians - angle1.mRadians);
             }
         /// <summary>
         /// Return the product of an angle and a double..
@@ -604,9 +565,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Return the product of an angle and a double..")]
         public static Angle FromProductOf([DescriptionAttribute ("Angle to scale")] Angle angle, [DescriptionAttribute ("Scale factor")] double factor)
             {
-            Angle result = new Angle ();
-            result = new Angle (angle.mRadians * factor);
-            return result;
+            return new Angle (angle.mRadians * factor);
             }
         /// <summary>
         /// Return the difference, angle0 - angle1.
@@ -616,9 +575,7 @@ namespace Bentley.Geometry
         [DescriptionAttribute ("Return the difference, angle0 - angle1.")]
         public static Angle FromDifferenceOf([DescriptionAttribute ("First angle")] Angle angle0, [DescriptionAttribute ("angle to subtract")] Angle angle1)
             {
-            Angle result = new Angle ();
-            result = new Angle (angle0.mRadians - angle1.mRadians);
-            return result;
+            return new Angle (angle0.mRadians - angle1.mRadians);
             }
         #endregion
 

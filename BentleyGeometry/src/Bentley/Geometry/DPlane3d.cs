@@ -63,10 +63,8 @@ namespace Bentley.Geometry
                 [ComponentModel.DescriptionAttribute("Normal y")]double ny
                 )
             {
-            DVector3d TheNormal = new DVector3d(nx, ny, 0.0);
-            DPoint3d TheOrigin = new DPoint3d(ax, ay, 0.0);
-            mOrigin = TheOrigin;
-            mNormal = TheNormal;
+            mOrigin = new DPoint3d(ax, ay, 0.0);
+            mNormal = new DVector3d(nx, ny, 0.0);
             }
         ///<summary>
         ///<para>Constructor.</para>
@@ -88,10 +86,8 @@ namespace Bentley.Geometry
                 [ComponentModel.DescriptionAttribute("Normal z")]double nz
                 )
             {
-            DVector3d TheNormal = new DVector3d(nx, ny, nz);
-            DPoint3d TheOrigin = new DPoint3d(ax, ay, az);
-            mOrigin = TheOrigin;
-            mNormal = TheNormal;
+            mOrigin = new DPoint3d(ax, ay, az);
+            mNormal = new DVector3d(nx, ny, nz);
             }
 
 
@@ -147,8 +143,7 @@ namespace Bentley.Geometry
                 [ComponentModel.DescriptionAttribute("Intersection ray")]out DRay3d Ray
                 )
             {
-            bool myResult;
-            DRay3d result;
+            bool result;
             double u;
             DRay3d ray;
             DVector3d perp;
@@ -157,7 +152,6 @@ namespace Bentley.Geometry
             DPoint3d AnyPointOnPlaneA = PlaneA.Origin;
             DVector3d NormalOfA = PlaneA.Normal;
             DVector3d NormalOfB = PlaneB.Normal;
-            AnyPointOnLine = new DPoint3d();
             xaxis = new DVector3d();
             perp = new DVector3d();
 
@@ -171,12 +165,11 @@ namespace Bentley.Geometry
             // The point where that in-plane ray meets plane B lies on both planes, so it is a
             // point on the intersection line. The false result for parallel planes comes from this
             // call.
-            myResult = DPlane3d.Intersect(ref PlaneB, ref ray, out u, out AnyPointOnLine);
+            result = DPlane3d.Intersect(ref PlaneB, ref ray, out u, out AnyPointOnLine);
             // The ray is built even on failure, so callers must check the return value before
             // using Ray.
-            result = DRay3d.FromOriginAndDirection(ref AnyPointOnLine, ref xaxis);
-            Ray = result;
-            return myResult;
+            Ray = DRay3d.FromOriginAndDirection(ref AnyPointOnLine, ref xaxis);
+            return result;
             }
         /// <summary>
         /// <para>Compute the simple (single point) intersection of a plane with an (unbounded) ray.
@@ -230,21 +223,19 @@ namespace Bentley.Geometry
             {
             double a0, a1;
             bool result;
-            DPoint3d AnyPointOnLine;
-            DPoint3d AnyPointOnPlaneA = Segment.StartPoint;
-            DPoint3d AnyPointOnPlaneB = Segment.EndPoint;
+            DPoint3d StartPoint = Segment.StartPoint;
+            DPoint3d EndPoint = Segment.EndPoint;
             // The plane function is linear along the segment, so a0 and a1 are its values at
             // fractions 0 and 1.
-            a0 = Plane.Evaluate(ref AnyPointOnPlaneA);
-            a1 = Plane.Evaluate(ref AnyPointOnPlaneB);
+            a0 = Plane.Evaluate(ref StartPoint);
+            a1 = Plane.Evaluate(ref EndPoint);
             // Linear interpolation to the zero crossing: t = -a0 / (a1 - a0). Example: a0 = -1, a1
             // = 3 gives t = 0.25. The fraction is not clamped, so values outside [0,1] mean the
             // crossing lies on the extended line beyond the segment.
             result = Geometry.SafeDivide(out LineFraction, -a0, a1 - a0, 0.0);
             // With a zero denominator (segment parallel to the plane) the fraction is 0.0, so this
             // is the segment start point.
-            AnyPointOnLine = Segment.PointAtFraction(LineFraction);
-            IntersectionPoint = AnyPointOnLine;
+            IntersectionPoint = Segment.PointAtFraction(LineFraction);
             return result;
             }
 
@@ -263,16 +254,16 @@ namespace Bentley.Geometry
             {
             bool result;
             double mag;
-            double num;
+            double numerator;
             double scale;
             DVector3d vector = new DVector3d(ref mOrigin, ref SpacePoint);
             // Squared length of the normal; dividing by it makes the projection correct for a
             // normal of any length.
             mag = mNormal.DotProduct(ref mNormal);
-            num = mNormal.DotProduct(ref vector);
+            numerator = mNormal.DotProduct(ref vector);
             // scale * normal is the component of (SpacePoint - Origin) along the normal. For a
             // zero normal the scale is 0.0 and SpacePoint is returned unchanged.
-            result = Geometry.SafeDivide(out scale, num, mag, 0.0);
+            result = Geometry.SafeDivide(out scale, numerator, mag, 0.0);
             ClosePoint = new DPoint3d();
             ClosePoint.SumOf(ref SpacePoint, ref mNormal, -scale);
             return result;
@@ -292,9 +283,6 @@ namespace Bentley.Geometry
             {
             bool result;
             DVector3d X, Y, Z;
-            X = new DVector3d();
-            Y = new DVector3d();
-            Z = new DVector3d();
             // The triad's Z column follows the normal, so plane-local z is the offset from the
             // plane. The return value reports whether the normal could be normalized.
             result = mNormal.GetNormalizedTriad(out X, out Y, out Z);
@@ -335,7 +323,6 @@ namespace Bentley.Geometry
             AnyPointOnB = PlaneB.Origin;
             P = new DPoint3d();
             Vector = new DVector3d();
-            intersection = new DRay3d();
             // This plane's origin is a point on the intersection line, which lies on every
             // bisector of the two planes.
             result = DPlane3d.Intersect(ref PlaneA, ref PlaneB, out intersection);

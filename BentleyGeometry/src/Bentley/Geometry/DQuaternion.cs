@@ -174,10 +174,7 @@ public struct DQuaternion
     [Description("Return a quaternion (as function value) with vector part negated.")]
     public DQuaternion Conjugate()
         {
-        DQuaternion quaternion;
-        quaternion = default (DQuaternion);
-        quaternion = new DQuaternion(-mVector.x, -mVector.y, -mVector.z, mW);
-        return quaternion;
+        return new DQuaternion(-mVector.x, -mVector.y, -mVector.z, mW);
         }
     /// <summary>
     ///     Replace the instance quaternion with conjugate of input (i.e. vector part negated).
@@ -236,10 +233,7 @@ public struct DQuaternion
     [Description ("Returns a quaternion given by separate x,y,z,w values.")]
     public static DQuaternion FromComponents ([Description ("x component")]double x, [Description ("y component")]double y, [Description ("z component")]double z, [Description ("w component")]double w)
         {
-        DQuaternion quaternion;
-        quaternion = default (DQuaternion);
-        quaternion = new DQuaternion(x, y, z, w);
-        return quaternion;
+        return new DQuaternion(x, y, z, w);
         }
     /// <summary>
     ///     Create a new instance quaternion from vector and weight.
@@ -250,10 +244,7 @@ public struct DQuaternion
     [Description ("Returns a quaternion given by vector and weight.")]
     public static DQuaternion FromVectorAndWeight ([Description ("vector part.")]ref DVector3d vector, [Description ("w component")]double w)
         {
-        DQuaternion quaternion;
-        quaternion = default (DQuaternion);
-        quaternion = new DQuaternion(vector.x, vector.y, vector.z, w);
-        return quaternion;
+        return new DQuaternion(vector.x, vector.y, vector.z, w);
         }
     /// <summary>
     ///     Create a new instance quaternion from an axis and angle around that axis.
@@ -275,12 +266,7 @@ public struct DQuaternion
         // The axis is normalized first so the result is a unit quaternion for any nonzero axis
         // length.
         unitAxis.NormalizeInPlace ();
-        {
-        DQuaternion quaternion;
-        quaternion = default (DQuaternion);
-        quaternion = new DQuaternion(unitAxis.x * sine, unitAxis.y * sine, unitAxis.z * sine, cosine);
-        return quaternion;
-        }
+        return new DQuaternion(unitAxis.x * sine, unitAxis.y * sine, unitAxis.z * sine, cosine);
         }
     /// <summary>
     ///     Divide all components by magnitude.  Return prior magnitude
@@ -317,8 +303,7 @@ public struct DQuaternion
     [Description ("Replace instance contents by product of two parameters")]
     public void ProductOf ([Description ("First factor")]ref DQuaternion Quat0, [Description ("Second factor")]ref DQuaternion Quat1)
         {
-        DVector3d vectorA;
-        vectorA = default (DVector3d);
+        DVector3d vectorA = default (DVector3d);
         vectorA.CrossProduct (ref Quat0.mVector, ref Quat1.mVector);
         // The vector part is w1·v0 + w0·v1 + v0×v1. The cross product and w are computed first
         // because this instance may be the same storage as one of the factors.
@@ -357,28 +342,19 @@ public struct DQuaternion
                 {
                 if (cosine < 0.0)
                     {
-                    axis0 = default (DVector3d);
-                    axis1 = default (DVector3d);
-                    axis2 = default (DVector3d);
                     // For opposite vectors any perpendicular axis works. GetTriad supplies one,
                     // and w = 0 with a unit vector part is a 180° turn about it.
                     normU.GetTriad (out axis0, out axis1, out axis2);
-                    {
-                    DQuaternion quaternion;
-                    quaternion = default (DQuaternion);
-                    quaternion = DQuaternion.FromVectorAndWeight (ref axis0, 0.0);
-                    return quaternion;
-                    }
+                    return DQuaternion.FromVectorAndWeight (ref axis0, 0.0);
                     }
 
                 return Identity;
                 }
 
             {
-            double angleRadians;
             // Atan2 of sine and cosine gives an angle in [0, π], which stays accurate near both 0
             // and π where acos alone would lose precision.
-            angleRadians = Math.Atan2 (axisMag, cosine);
+            double angleRadians = Math.Atan2 (axisMag, cosine);
             angle = Angle.FromRadians (angleRadians);
             return DQuaternion.FromAxisAndAngle (ref axis, angle);
             }
@@ -399,8 +375,6 @@ public struct DQuaternion
         double sina, cosa;
         Angle angle, halfAngle;
         DVector3d axis;
-        axis = default (DVector3d);
-        angle = default (Angle);
         *success = matrix.ToAxisAndAngleOfRotation (out axis, out angle);
 
         // Half of the matrix rotation angle, to match the convention in FromAxisAndAngle.
@@ -408,9 +382,7 @@ public struct DQuaternion
         cosa = halfAngle.Cos;
         sina = halfAngle.Sin;
 
-        {
         DQuaternion quaternion;
-        quaternion = default (DQuaternion);
         // The branches differ only in the sign of w. Negating w gives the conjugate up to an
         // overall sign, which is the inverse rotation.
         if (transpose)
@@ -418,7 +390,6 @@ public struct DQuaternion
         else
             quaternion = new DQuaternion(axis.x * sina, axis.y * sina, axis.z * sina, cosa);
         return quaternion;
-        }
         }
 }
 }

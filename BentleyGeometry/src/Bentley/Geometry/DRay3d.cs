@@ -116,15 +116,8 @@ namespace Bentley.Geometry
             ]double    dz
             )
             {
-            DVector3d  dvector3d;
-            DPoint3d   dpoint3d;
-
-            dpoint3d = new DPoint3d();
-            dpoint3d = new DPoint3d(ax,ay,az);
-            this.mOrigin = dpoint3d;
-            dvector3d = new DVector3d();
-            dvector3d = new DVector3d(dx,dy,dz);
-            this.mDirection = dvector3d;
+            this.mOrigin = new DPoint3d(ax,ay,az);
+            this.mDirection = new DVector3d(dx,dy,dz);
             }
 
 
@@ -192,11 +185,8 @@ namespace Bentley.Geometry
             ]double    dy
             )
             {
-            DRay3d dRay3d;
-            dRay3d = new DRay3d();
             // The xy form puts the origin and direction in the z=0 plane.
-            dRay3d = new DRay3d(ax,ay,0.0,dx,dy,0.0);
-            return dRay3d;
+            return new DRay3d(ax,ay,0.0,dx,dy,0.0);
             }
 
         /// <summary>
@@ -227,10 +217,7 @@ namespace Bentley.Geometry
             ]double    dz
             )
             {
-            DRay3d DRay3d;
-            DRay3d = new DRay3d();
-            DRay3d = new DRay3d(ax,ay,az,dx,dy,dz);
-            return DRay3d;
+            return new DRay3d(ax,ay,az,dx,dy,dz);
             }
 
 
@@ -256,11 +243,9 @@ namespace Bentley.Geometry
             ]double    by
             )
             {
-            DRay3d dres = new DRay3d ();
             // Direction is target minus origin, so fraction 1 lands exactly on the target and
             // Length is the origin-to-target distance. Equal points give a zero direction.
-            dres = new DRay3d (ax,ay,0.0,bx-ax,by-ay,0.0);
-            return dres;
+            return new DRay3d (ax,ay,0.0,bx-ax,by-ay,0.0);
             }
 
         /// <summary>
@@ -291,10 +276,7 @@ namespace Bentley.Geometry
             ]double    bz
             )
             {
-            DRay3d     dres;
-            dres = new DRay3d();
-            dres = new DRay3d(ax,ay,az,bx-ax,by-ay,bz-az);
-            return dres;
+            return new DRay3d(ax,ay,az,bx-ax,by-ay,bz-az);
             }
 
 
@@ -312,10 +294,7 @@ namespace Bentley.Geometry
         ref DVector3d direction
         )
             {
-            DRay3d ray;
-            ray = new DRay3d ();
-            ray = new DRay3d (ref origin,ref direction);
-            return ray;
+            return new DRay3d (ref origin,ref direction);
             }
 
 
@@ -335,10 +314,7 @@ namespace Bentley.Geometry
             ] ref DPoint3d   target
             )
             {
-            DRay3d DRay3d;
-            DRay3d = new DRay3d();
-            DRay3d = new DRay3d(ref origin,ref target);
-            return DRay3d;
+            return new DRay3d(ref origin,ref target);
             }
 
 
@@ -417,14 +393,13 @@ namespace Bentley.Geometry
             )
             {
             double fraction;
-            DVector3d      point;
-            point = new DVector3d (ref this.mOrigin, ref SpacePoint);
+            DVector3d vector = new DVector3d (ref this.mOrigin, ref SpacePoint);
 
             // Fraction is the projection of the origin-to-point vector onto the direction, divided
             // by the squared direction length, so it is measured in units of the unnormalized
             // direction. E.g. direction (2,0,0) and point (3,5,0) from the origin gives 6/4 = 1.5.
             // A zero direction makes SafeDivide return 0, which is the origin.
-            Geometry.SafeDivide (out fraction, this.mDirection.DotProduct (ref point), this.mDirection.DotProduct (ref this.mDirection), 0.0);
+            Geometry.SafeDivide (out fraction, this.mDirection.DotProduct (ref vector), this.mDirection.DotProduct (ref this.mDirection), 0.0);
             return fraction;
             }
 
@@ -447,11 +422,9 @@ namespace Bentley.Geometry
             out DPoint3d ClosePoint
             )
             {
-            DVector3d point;
-            point = new DVector3d (ref this.mOrigin, ref SpacePoint);
-            DPoint3d closePoint;
+            DVector3d vector = new DVector3d (ref this.mOrigin, ref SpacePoint);
             // Same projection as FractionAtPoint; a zero direction gives fraction 0.
-            Geometry.SafeDivide (out fraction, this.mDirection.DotProduct (ref point), this.mDirection.DotProduct (ref this.mDirection), 0.0);
+            Geometry.SafeDivide (out fraction, this.mDirection.DotProduct (ref vector), this.mDirection.DotProduct (ref this.mDirection), 0.0);
             // Bounded clamps to [0,1], the segment from the origin to origin+direction; unbounded
             // keeps any real fraction, including negative ones behind the origin.
             if (bounded)
@@ -466,8 +439,7 @@ namespace Bentley.Geometry
                     }
                 }
 
-            closePoint = DPoint3d.FromSumOf (ref this.mOrigin, ref this.mDirection, fraction);
-            ClosePoint = closePoint;
+            ClosePoint = DPoint3d.FromSumOf (ref this.mOrigin, ref this.mDirection, fraction);
             }
 
 
@@ -489,13 +461,11 @@ namespace Bentley.Geometry
             out DPoint3d ClosePoint
             )
             {
-            DVector3d point;
-            point = new DVector3d (ref this.mOrigin, ref SpacePoint);
-            DPoint3d closePoint;
+            DVector3d vector = new DVector3d (ref this.mOrigin, ref SpacePoint);
             // Only x and y take part in the projection, but the returned point uses the full 3d
             // direction, so its z follows the ray at that fraction rather than matching
             // SpacePoint.
-            Geometry.SafeDivide (out fraction, this.mDirection.DotProductXY (ref point), this.mDirection.DotProductXY (ref this.mDirection), 0.0);
+            Geometry.SafeDivide (out fraction, this.mDirection.DotProductXY (ref vector), this.mDirection.DotProductXY (ref this.mDirection), 0.0);
             if (bounded)
                 {
                 if (fraction > 1.0)
@@ -509,8 +479,7 @@ namespace Bentley.Geometry
                 }
 
             // Built from the possibly clamped fraction so the point and fraction always agree.
-            closePoint = DPoint3d.FromSumOf (ref this.mOrigin, ref this.mDirection, fraction);
-            ClosePoint = closePoint;
+            ClosePoint = DPoint3d.FromSumOf (ref this.mOrigin, ref this.mDirection, fraction);
             }
 
 
@@ -560,8 +529,6 @@ namespace Bentley.Geometry
             {
             bool bOK;
             DVector3d vector;
-            DPoint3d pointOnB;
-            DPoint3d pointOnA;
             DVector3d uVector;
             DVector3d vVector;
             uVector = rayA.mDirection;
@@ -574,10 +541,8 @@ namespace Bentley.Geometry
                                     );
             // Points are built from whatever fractions Solve2x2 left, including when it reports
             // failure.
-            pointOnA = DPoint3d.FromSumOf (ref rayA.mOrigin, ref uVector, fractionA);
-            pointA = pointOnA;
-            pointOnB = DPoint3d.FromSumOf (ref rayB.mOrigin, ref vVector, fractionB);
-            pointB = pointOnB;
+            pointA = DPoint3d.FromSumOf (ref rayA.mOrigin, ref uVector, fractionA);
+            pointB = DPoint3d.FromSumOf (ref rayB.mOrigin, ref vVector, fractionB);
             return bOK;
             }
 

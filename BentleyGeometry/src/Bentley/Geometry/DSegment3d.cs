@@ -69,10 +69,7 @@ public struct DSegment3d
         [Description("Property read for vector from start to end.")]
         get 
             {
-            DVector3d extent;
-            extent = default (DVector3d);
-            extent = new DVector3d(ref xyz0, ref xyz1);
-            return extent;
+            return new DVector3d(ref xyz0, ref xyz1);
             }
         }
     /// <summary>
@@ -83,9 +80,7 @@ public struct DSegment3d
         [Description("Property read for unit vector from start towards end.")]
         get 
             {
-            DVector3d tangent;
-            tangent = default (DVector3d);
-            tangent = new DVector3d(ref xyz0, ref xyz1);
+            DVector3d tangent = new DVector3d(ref xyz0, ref xyz1);
             // A zero-length segment yields whatever NormalizeInPlace leaves for a zero vector.
             tangent.NormalizeInPlace();
             return tangent;
@@ -101,15 +96,9 @@ public struct DSegment3d
     [Description ("Constructor from xy coordinates of start and end points, both to have z=0")]
     public DSegment3d ([Description ("Start point x")]double ax, [Description ("Start point y")]double ay, [Description ("End point x")]double bx, [Description ("End point y")]double by)
         {
-        DPoint3d point1;
-        point1 = default (DPoint3d);
         // The two-argument DPoint3d constructor is used so that both endpoints lie at z = 0.
-        point1 = new DPoint3d(ax, ay);
-        xyz0 = point1;
-        DPoint3d point;
-        point = default (DPoint3d);
-        point = new DPoint3d(bx, by);
-        xyz1 = point;
+        xyz0 = new DPoint3d(ax, ay);
+        xyz1 = new DPoint3d(bx, by);
         }
     /// <summary>
     ///     Consructor from start and end point coordinates.
@@ -123,14 +112,8 @@ public struct DSegment3d
     [Description ("Consructor from start and end point coordinates.")]
     public DSegment3d ([Description ("Start point x")]double ax, [Description ("Start point y")]double ay, [Description ("Start point z")]double az, [Description ("End point x")]double bx, [Description ("End point y")]double by, [Description ("End point z")]double bz)
         {
-        DPoint3d point1;
-        point1 = default (DPoint3d);
-        point1 = new DPoint3d(ax, ay, az);
-        xyz0 = point1;
-        DPoint3d point;
-        point = default (DPoint3d);
-        point = new DPoint3d(bx, by, bz);
-        xyz1 = point;
+        xyz0 = new DPoint3d(ax, ay, az);
+        xyz1 = new DPoint3d(bx, by, bz);
         }
     /// <summary>
     ///     Constructor from start and end points.
@@ -152,10 +135,7 @@ public struct DSegment3d
     [Description ("Return point and two derivative at fractional position")]
     public DPoint3d PointAtFraction ([Description ("Fractional coordinate.")]double fraction, [Description ("Computed first derivative.")]out DVector3d Derivative1, [Description ("Computed second derivative.")]out DVector3d Derivative2)
         {
-        DVector3d extent;
-        extent = default (DVector3d);
-        extent = new DVector3d(ref xyz0, ref xyz1);
-        Derivative1 = extent;
+        Derivative1 = new DVector3d(ref xyz0, ref xyz1);
         // A line segment has constant velocity, so the second derivative is always zero.
         Derivative2 = DVector3d.Zero;
         // The first derivative is the full start-to-end vector, not a unit tangent, so fraction
@@ -170,10 +150,7 @@ public struct DSegment3d
     [Description ("Return point and derivative at fractional position")]
     public DPoint3d PointAtFraction ([Description ("Fractional coordinate.")]double fraction, [Description ("First derivative vector.")]out DVector3d Derivative1)
         {
-        DVector3d extent;
-        extent = default (DVector3d);
-        extent = new DVector3d(ref xyz0, ref xyz1);
-        Derivative1 = extent;
+        Derivative1 = new DVector3d(ref xyz0, ref xyz1);
         return DPoint3d.FromSumOf (ref xyz0, ref Derivative1, fraction);
         }
     /// <summary>
@@ -193,16 +170,11 @@ public struct DSegment3d
     public double FractionAtPoint ([Description ("Point to project")]ref DPoint3d SpacePoint)
         {
         double fraction;
-        DVector3d fromEndToSpace, vector0;
-        vector0 = default (DVector3d);
-        vector0 = new DVector3d(ref xyz0, ref xyz1);
+        DVector3d vector0 = new DVector3d(ref xyz0, ref xyz1);
         // The fraction is the projection of start→point onto start→end divided by the squared
         // length. For the segment (0,0,0)-(2,0,0) and the point (3,5,0) that is 6/4 = 1.5. The
         // result is unbounded, and it is 0 for a zero-length segment.
-        fromEndToSpace = vector0;
-        DVector3d vector1;
-        vector1 = default (DVector3d);
-        vector1 = new DVector3d(ref xyz0, ref SpacePoint);
+        DVector3d vector1 = new DVector3d(ref xyz0, ref SpacePoint);
         Geometry.SafeDivide (out fraction, vector0.DotProduct (ref vector1), vector0.DotProduct (ref vector0), 0.0);
         return fraction;
         }
@@ -216,13 +188,8 @@ public struct DSegment3d
     [Description ("Compute the closest point to a space point, optionally considering only the bounded segment")]
     public void ClosestFractionAndPoint ([Description ("Point to project")]ref DPoint3d SpacePoint, [Description ("true to consider only the bounded segment.")][MarshalAs (UnmanagedType.U1)]bool bounded, [Description ("Computed fraction.")]out double fraction, [Description ("Computed point.")]out DPoint3d ClosePoint)
         {
-        DVector3d vector1, vector0;
-        vector0 = default (DVector3d);
-        vector0 = new DVector3d(ref xyz0, ref xyz1);
-        DVector3d tangent = vector0;
-        vector1 = default (DVector3d);
-        vector1 = new DVector3d(ref xyz0, ref SpacePoint);
-        DVector3d fromStart = vector1;
+        DVector3d tangent = new DVector3d(ref xyz0, ref xyz1);
+        DVector3d fromStart = new DVector3d(ref xyz0, ref SpacePoint);
         Geometry.SafeDivide (out fraction, tangent.DotProduct (ref fromStart), tangent.DotProduct (ref tangent), 0.0);
         // Clamping happens after the division, so for a bounded query the closest point is the
         // nearer endpoint whenever the projection falls outside [0,1].
@@ -233,11 +200,7 @@ public struct DSegment3d
             else if (fraction < 0.0)
                 fraction = 0.0;
             }
-        {
-        DPoint3d point;
-        point = DPoint3d.FromSumOf (ref xyz0, ref tangent, fraction);
-        ClosePoint = point;
-        }
+        ClosePoint = DPoint3d.FromSumOf (ref xyz0, ref tangent, fraction);
         }
     /// <summary>
     ///     Compute the closest point to a space point, using only xy parts, and optionally considering only the bounded segment
@@ -249,13 +212,8 @@ public struct DSegment3d
     [Description ("Compute the closest point to a space point, using only xy parts, and optionally considering only the bounded segment")]
     public void ClosestFractionAndPointXY ([Description ("Point to project")]ref DPoint3d SpacePoint, [Description ("true to consider only the bounded segment.")][MarshalAs (UnmanagedType.U1)]bool bounded, [Description ("Computed fraction.")]out double fraction, [Description ("Computed point.")]out DPoint3d ClosePoint)
         {
-        DVector3d vector1, vector0;
-        vector0 = default (DVector3d);
-        vector0 = new DVector3d(ref xyz0, ref xyz1);
-        DVector3d tangent = vector0;
-        vector1 = default (DVector3d);
-        vector1 = new DVector3d(ref xyz0, ref SpacePoint);
-        DVector3d fromStart = vector1;
+        DVector3d tangent = new DVector3d(ref xyz0, ref xyz1);
+        DVector3d fromStart = new DVector3d(ref xyz0, ref SpacePoint);
         // Only x and y enter the dot products, but the returned point is interpolated in 3D, so
         // its z follows the segment.
         Geometry.SafeDivide (out fraction, tangent.DotProductXY (ref fromStart), tangent.DotProductXY (ref tangent), 0.0);
@@ -266,11 +224,7 @@ public struct DSegment3d
             else if (fraction < 0.0)
                 fraction = 0.0;
             }
-        {
-        DPoint3d point;
-        point = DPoint3d.FromSumOf (ref xyz0, ref tangent, fraction);
-        ClosePoint = point;
-        }
+        ClosePoint = DPoint3d.FromSumOf (ref xyz0, ref tangent, fraction);
         }
     /// <summary>
     ///     Transform the input segment.
@@ -299,33 +253,18 @@ public struct DSegment3d
     public static bool IntersectXY ([Description ("First line")]ref DSegment3d lineA, [Description ("second line")]ref DSegment3d lineB, [Description ("Fractional coordinate of intersection on line A.")]out double fractionA, [Description ("Point on line A.")]out DPoint3d pointA, [Description ("Fractional coordinate of intersection on line B.")]out double fractionB, [Description ("Point on line B.")]out DPoint3d pointB)
         {
         bool found;
-        DVector3d vectorB, vectorC, vectorA;
-        vectorA = default (DVector3d);
-        vectorA = new DVector3d(ref lineA.xyz0, ref lineA.xyz1);
-        DVector3d U = vectorA;
-        vectorC = default (DVector3d);
-        vectorC = new DVector3d(ref lineB.xyz0, ref lineB.xyz1);
-        DVector3d V = vectorC;
-        vectorB = default (DVector3d);
-        vectorB = new DVector3d(ref lineA.xyz0, ref lineB.xyz0);
-        DVector3d UmV = vectorB;
+        DVector3d U = new DVector3d(ref lineA.xyz0, ref lineA.xyz1);
+        DVector3d V = new DVector3d(ref lineB.xyz0, ref lineB.xyz1);
+        DVector3d vectorAB = new DVector3d(ref lineA.xyz0, ref lineB.xyz0);
         // The system solves A0 + fA·U = B0 + fB·V in xy. Fractions are in units of each segment's
         // full extent, so values in [0,1] mean the hit lies within that segment.
         found = Geometry.Solve2x2 (out fractionA, out fractionB,
                 U.x, -V.x,
-                U.y, -V.y, UmV.x, UmV.y);
-            {
-            // Both points are computed even when the solve fails, so when found is false they rest
-            // on whatever fractions Solve2x2 left.
-            DPoint3d point;
-            point = DPoint3d.FromSumOf (ref lineA.xyz0, ref U, fractionA);
-            pointA = point;
-            }
-            {
-            DPoint3d point;
-            point = DPoint3d.FromSumOf (ref lineB.xyz0, ref V, fractionB);
-            pointB = point;
-            }
+                U.y, -V.y, vectorAB.x, vectorAB.y);
+        // Both points are computed even when the solve fails, so when found is false they rest
+        // on whatever fractions Solve2x2 left.
+        pointA = DPoint3d.FromSumOf (ref lineA.xyz0, ref U, fractionA);
+        pointB = DPoint3d.FromSumOf (ref lineB.xyz0, ref V, fractionB);
         return found;
         }
 
@@ -345,34 +284,22 @@ public struct DSegment3d
         fractionA = 0;
         fractionB = 0;
         bool planar;
-        DVector3d wvc;
-        DSegment3d ca;
-        DPoint3d pointA, pointB, pa0, pa1, pb0;
-        DVector3d outbound0, outbound1, curve1, curve0, wv;
-        DPoint3d pb1;
-        pa0 = lineA.xyz0;
-        pb0 = lineB.xyz0;
-        pa1 = lineA.xyz1;
-        pb1 = lineB.xyz1;
-        outbound0 = default (DVector3d);
-        outbound0 = new DVector3d(ref pa0, ref pa1);
-        curve0 = outbound0;
-        outbound1 = default (DVector3d);
-        outbound1 = new DVector3d(ref pb0, ref pb1);
-        curve1 = outbound1;
+        DPoint3d pointA, pointB;
+        DPoint3d pa0 = lineA.xyz0;
+        DPoint3d pb0 = lineB.xyz0;
+        DVector3d curve0 = new DVector3d(ref pa0, ref lineA.xyz1);
+        DVector3d curve1 = new DVector3d(ref pb0, ref lineB.xyz1);
         // The directions are normalized so that the solved parameters are distances along each
         // line; L0 and L1 are kept to convert those distances back into fractions.
         L0 = curve0.NormalizeInPlace ();
         L1 = curve1.NormalizeInPlace ();
-        wv = default (DVector3d);
-        wv = new DVector3d(ref pa0, ref pb0);
-        wvc = wv;
+        DVector3d wv = new DVector3d(ref pa0, ref pb0);
         yc = curve0.DotProduct (ref curve1);
         // This sets the gap vector between the two lines perpendicular to both unit directions.
         // The system is singular when the lines are parallel (yc = ±1), and then the returned flag
         // is false.
         planar = Geometry.Solve2x2 (out fractionA, out fractionB,
-                1, -yc, yc, -1, wvc.DotProduct (ref curve0), wvc.DotProduct (ref curve1));
+                1, -yc, yc, -1, wv.DotProduct (ref curve0), wv.DotProduct (ref curve1));
 
         // The points are built with the unit directions and the distance parameters, before the
         // parameters are turned into fractions.
@@ -381,13 +308,7 @@ public struct DSegment3d
         // For a zero-length line, L0 or L1 is zero; its fraction is then 0 and the result false.
         planar &= Geometry.SafeDivide (out fractionA, fractionA, L0, 0.0);
         planar &= Geometry.SafeDivide (out fractionB, fractionB, L1, 0.0);
-            {
-            DSegment3d ca0;
-            ca0 = default (DSegment3d);
-            ca0 = new DSegment3d { StartPoint = pointA, EndPoint = pointB };
-            ca = ca0;
-            }
-        segment = ca;
+        segment = new DSegment3d { StartPoint = pointA, EndPoint = pointB };
         return planar;
         }
 }
