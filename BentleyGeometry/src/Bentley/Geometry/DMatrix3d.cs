@@ -33,9 +33,7 @@ public struct DMatrix3d
         ]
         get
             {
-            DVector3d vector = new DVector3d ();
-            vector = new DVector3d (coffxx, coffxy, coffxz);
-            return vector;
+            return new DVector3d (coffxx, coffxy, coffxz);
             }
         }
 
@@ -45,9 +43,7 @@ public struct DMatrix3d
         ]
         get
             {
-            DVector3d vector = new DVector3d ();
-            vector = new DVector3d (coffyx, coffyy, coffyz);
-            return vector;
+            return new DVector3d (coffyx, coffyy, coffyz);
             }
         }
 
@@ -57,9 +53,7 @@ public struct DMatrix3d
         ]
         get
             {
-            DVector3d vector = new DVector3d ();
-            vector = new DVector3d (coffzx, coffzy, coffzz);
-            return vector;
+            return new DVector3d (coffzx, coffzy, coffzz);
             }
         }
 
@@ -69,9 +63,7 @@ public struct DMatrix3d
         ]
         get
             {
-            DVector3d vector = new DVector3d ();
-            vector = new DVector3d (coffxx, coffyx, coffzx);
-            return vector;
+            return new DVector3d (coffxx, coffyx, coffzx);
             }
         }
 
@@ -81,9 +73,7 @@ public struct DMatrix3d
         ]
         get
             {
-            DVector3d vector = new DVector3d ();
-            vector = new DVector3d (coffxy, coffyy, coffzy);
-            return vector;
+            return new DVector3d (coffxy, coffyy, coffzy);
             }
         }
 
@@ -93,9 +83,7 @@ public struct DMatrix3d
         ]
         get
             {
-            DVector3d vector = new DVector3d ();
-            vector = new DVector3d (coffxz, coffyz, coffzz);
-            return vector;
+            return new DVector3d (coffxz, coffyz, coffzz);
             }
         }
 
@@ -698,30 +686,29 @@ public struct DMatrix3d
         // Rodrigues form: R = c*I + (1-c)*u*u^T + s*[u]x, with u the normalized axis.
         var a = 1.0 - c;
         // Copy to temp allows *pAxis to be same as *this_matrix.
-        DVector3d Reg0;
-        Reg0 = Axis;
+        DVector3d unitAxis = Axis;
         // A zero axis gives identity regardless of angle.
-        if (Reg0.NormalizeInPlace () == 0.0)
+        if (unitAxis.NormalizeInPlace () == 0.0)
             InitIdentity ();
         else
             {
-            coffxx = Reg0.x * Reg0.x * a;
-            coffxy = Reg0.y * Reg0.x * a;
-            coffxz = Reg0.z * Reg0.x * a;
-            coffyx = Reg0.y * Reg0.x * a;
-            coffyy = Reg0.y * Reg0.y * a;
-            coffyz = Reg0.z * Reg0.y * a;
-            coffzx = Reg0.z * Reg0.x * a;
-            coffzy = Reg0.z * Reg0.y * a;
-            coffzz = Reg0.z * Reg0.z * a;
+            coffxx = unitAxis.x * unitAxis.x * a;
+            coffxy = unitAxis.y * unitAxis.x * a;
+            coffxz = unitAxis.z * unitAxis.x * a;
+            coffyx = unitAxis.y * unitAxis.x * a;
+            coffyy = unitAxis.y * unitAxis.y * a;
+            coffyz = unitAxis.z * unitAxis.y * a;
+            coffzx = unitAxis.z * unitAxis.x * a;
+            coffzy = unitAxis.z * unitAxis.y * a;
+            coffzz = unitAxis.z * unitAxis.z * a;
             coffxx += c;
-            coffxy -= Reg0.z * b;
-            coffxz += Reg0.y * b;
-            coffyx += Reg0.z * b;
+            coffxy -= unitAxis.z * b;
+            coffxz += unitAxis.y * b;
+            coffyx += unitAxis.z * b;
             coffyy += c;
-            coffyz -= Reg0.x * b;
-            coffzx -= Reg0.y * b;
-            coffzy += Reg0.x * b;
+            coffyz -= unitAxis.x * b;
+            coffzx -= unitAxis.y * b;
+            coffzy += unitAxis.x * b;
             coffzz += c;
             }
         }
@@ -893,10 +880,9 @@ public struct DMatrix3d
     ]
     public double SumSquares ()
         {
-        var sum = coffxx * coffxx + coffxy * coffxy + coffxz * coffxz
+        return coffxx * coffxx + coffxy * coffxy + coffxz * coffxz
                 + coffyx * coffyx + coffyy * coffyy + coffyz * coffyz
                 + coffzx * coffzx + coffzy * coffzy + coffzz * coffzz;
-        return sum;
         }
 
 
@@ -2087,10 +2073,8 @@ public struct DMatrix3d
         {
         var cosTheta = angle.Cos;
         var sinTheta = angle.Sin;
-        DMatrix3d rotation;
                 // Same values as InitRotation(2, angle), built directly from cosine and sine.
-                rotation = new DMatrix3d (cosTheta, -sinTheta, 0.0, sinTheta, cosTheta, 0.0, 0.0, 0.0, 1.0);
-                this = rotation;
+                this = new DMatrix3d (cosTheta, -sinTheta, 0.0, sinTheta, cosTheta, 0.0, 0.0, 0.0, 1.0);
         }
 
 
@@ -2295,8 +2279,7 @@ public struct DMatrix3d
         var yy = 0.0;
         var inverse = 0.0;
         var xx = 0.0;
-        DPoint4d quat;
-                quat = QuatIn;
+                DPoint4d quat = QuatIn;
         if (transpose)
             quat.w = -quat.w;
         xx = quat.x * quat.x;
@@ -2636,7 +2619,7 @@ public struct DMatrix3d
     var tolerance = 0.0;
         var residual = 0.0;
         var citer0 = 0;
-        DMatrix3d Reg0;
+        DMatrix3d unitAxis;
 
 
 
@@ -2645,11 +2628,11 @@ public struct DMatrix3d
         DVector3d Eigvec2 = DVector3d.Zero;
         // Works on a copy. The lower triangle is overwritten from the upper triangle, so the input
         // is treated as symmetric whatever its lower entries hold.
-        Reg0 = this;
+        unitAxis = this;
         tolerance = 1.0;
-        Reg0.coffyx = Reg0.coffxy;
-        Reg0.coffzx = Reg0.coffxz;
-        Reg0.coffzy = Reg0.coffyz;
+        unitAxis.coffyx = unitAxis.coffxy;
+        unitAxis.coffzx = unitAxis.coffxz;
+        unitAxis.coffzy = unitAxis.coffyz;
         Eigvec0.Init(1.0, 0.0, 0.0);
         Eigvec1.Init(0.0, 1.0, 0.0);
         Eigvec2.Init(0.0, 0.0, 1.0);
@@ -2661,21 +2644,21 @@ public struct DMatrix3d
         // in a sweep is the convergence measure.
         while (tolerance > 1.0e-15)
             {
-            DVector3d.JacobiStep (ref Reg0.coffxx, ref Reg0.coffxy, ref Reg0.coffxz,
-                                   ref Reg0.coffyx, ref Reg0.coffyy, ref Reg0.coffyz,
-                                   ref Reg0.coffzx, ref Reg0.coffzy,
+            DVector3d.JacobiStep (ref unitAxis.coffxx, ref unitAxis.coffxy, ref unitAxis.coffxz,
+                                   ref unitAxis.coffyx, ref unitAxis.coffyy, ref unitAxis.coffyz,
+                                   ref unitAxis.coffzx, ref unitAxis.coffzy,
                                    out residual, out theta, 
                                    ref Eigvec0, ref Eigvec1);
             tolerance = Math.Abs (theta);
-            DVector3d.JacobiStep (ref Reg0.coffxx, ref Reg0.coffxz, ref Reg0.coffxy,
-                                   ref Reg0.coffzx, ref Reg0.coffzz, ref Reg0.coffzy,
-                                   ref Reg0.coffyx, ref Reg0.coffyz,
+            DVector3d.JacobiStep (ref unitAxis.coffxx, ref unitAxis.coffxz, ref unitAxis.coffxy,
+                                   ref unitAxis.coffzx, ref unitAxis.coffzz, ref unitAxis.coffzy,
+                                   ref unitAxis.coffyx, ref unitAxis.coffyz,
                                    out residual, out theta, 
                                    ref Eigvec0, ref Eigvec2);
             tolerance = Math.Max (Math.Abs (theta), tolerance);
-            DVector3d.JacobiStep (ref Reg0.coffyy, ref Reg0.coffyz, ref Reg0.coffyx,
-                                   ref Reg0.coffzy, ref Reg0.coffzz, ref Reg0.coffzx,
-                                   ref Reg0.coffxy, ref Reg0.coffxz,
+            DVector3d.JacobiStep (ref unitAxis.coffyy, ref unitAxis.coffyz, ref unitAxis.coffyx,
+                                   ref unitAxis.coffzy, ref unitAxis.coffzz, ref unitAxis.coffzx,
+                                   ref unitAxis.coffxy, ref unitAxis.coffxz,
                                    out residual, out theta, 
                                    ref Eigvec1, ref Eigvec2);
             tolerance = Math.Max (Math.Abs (theta), tolerance);
@@ -2692,7 +2675,7 @@ public struct DMatrix3d
         Eigenvectors.InitColumns (ref Eigvec0, ref Eigvec1, ref Eigvec2);
         // After convergence the diagonal holds the eigenvalues, in the same order as the
         // eigenvector columns, and unsorted.
-        Eigenvalues.Init (Reg0.coffxx, Reg0.coffyy, Reg0.coffzz);
+        Eigenvalues.Init (unitAxis.coffxx, unitAxis.coffyy, unitAxis.coffzz);
         // False only means the sweep cap was hit; the outputs are filled in either way.
         return tolerance <= 1.0e-15;
         }

@@ -38,14 +38,12 @@ public DVector3d RowX
             [DescriptionAttribute ("Property read for X row of the matrix.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffxx,
                             coffxy,
                             coffxz
                             );
-                return result;
                 }
             }
     /// <summary>
@@ -56,14 +54,12 @@ public DVector3d RowY
             [DescriptionAttribute ("Property read for Y row of the matrix.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffyx,
                             coffyy,
                             coffyz
                             );
-                return result;
                 }
             }
     /// <summary>
@@ -74,14 +70,12 @@ public DVector3d RowZ
             [DescriptionAttribute ("Property read for Z row of the matrix.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffzx,
                             coffzy,
                             coffzz
                             );
-                return result;
                 }
             }
     /// <summary>
@@ -92,14 +86,12 @@ public DVector3d ColumnX
             [DescriptionAttribute ("Property read for X column of the matrix.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffxx,
                             coffyx,
                             coffzx
                             );
-                return result;
                 }
             }
     /// <summary>
@@ -110,14 +102,12 @@ public DVector3d ColumnY
             [DescriptionAttribute ("Property read for Y column of the matrix.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffxy,
                             coffyy,
                             coffzy
                             );
-                return result;
                 }
             }
     /// <summary>
@@ -128,14 +118,12 @@ public DVector3d ColumnZ
             [DescriptionAttribute ("Property read for Z column of the matrix.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffxz,
                             coffyz,
                             coffzz
                             );
-                return result;
                 }
             }
     /// <summary>
@@ -1403,10 +1391,9 @@ Angle angle
             double c,s,cc;
             double radians = angle.Radians;
             DVector3d unitAxis = Axis;
-            double magnitude;
             // The axis is normalized on a copy, so the caller's vector is not modified. A zero
             // axis gives the identity instead of a rotation.
-            magnitude = unitAxis.NormalizeInPlace();
+            double magnitude = unitAxis.NormalizeInPlace();
             if (magnitude== 0.0)
                 {
                 InitIdentity ();
@@ -1924,14 +1911,12 @@ public DPoint3d GetTranslation
 (
 )
             {
-            DPoint3d result = new DPoint3d();
-            result= new DPoint3d
+            return new DPoint3d
                         (
                         coffxw,
                         coffyw,
                         coffzw
                         );
-            return result;
             }
 /// <summary>    
 ///     Return translation part as vector.
@@ -1941,14 +1926,12 @@ public DVector3d GetTranslationAsDVector3d
 (
 )
             {
-            DVector3d result = new DVector3d();
-            result= new DVector3d
+            return new DVector3d
                         (
                         coffxw,
                         coffyw,
                         coffzw
                         );
-            return result;
             }
     /// <summary>
     ///     Property read for translation as a point. 
@@ -1961,14 +1944,12 @@ public DVector3d GetTranslationAsDVector3d
             [DescriptionAttribute ("Property read for translation as a point.")]
             get
                 {
-                DPoint3d result = new DPoint3d ();
-                result= new DPoint3d
+                return new DPoint3d
                             (
                             coffxw,
                             coffyw,
                             coffzw
                             );
-                return result;
                 }
             // Only the translation changes, and the matrix part is kept.
             [DescriptionAttribute ("Property write for translation as a point.")]
@@ -1991,14 +1972,12 @@ public DVector3d GetTranslationAsDVector3d
             [DescriptionAttribute ("Property read for translation as a vector.")]
             get
                 {
-                DVector3d result = new DVector3d ();
-                result= new DVector3d
+                return new DVector3d
                             (
                             coffxw,
                             coffyw,
                             coffzw
                             );
-                return result;
                 }
             // Only the translation changes, and the matrix part is kept.
             [DescriptionAttribute ("Property write for translation as a vector.")]
@@ -2021,8 +2000,7 @@ public DVector3d GetTranslationAsDVector3d
             [DescriptionAttribute ("Property read for matrix part.")]
             get
                 {
-                DMatrix3d result = new DMatrix3d ();
-                result= new DMatrix3d
+                return new DMatrix3d
                             (
                             coffxx,
                             coffxy,
@@ -2036,7 +2014,6 @@ public DVector3d GetTranslationAsDVector3d
                             coffzy,
                             coffzz
                             );
-                return result;
                 }
             // Only the nine matrix entries are replaced, and the translation is kept.
             [DescriptionAttribute ("Property write for matrix part.")]
@@ -2468,8 +2445,7 @@ ref DPoint3d Point1
             // to the segment joining them. Example: points (0,0,0) and (2,0,0) give the center
             // (1,0,0), and x maps to 2 - x.
             center.Interpolate (ref Point0, 0.5, ref Point1);
-            DVector3d vector = new DVector3d();
-            vector = new DVector3d( ref center, ref Point1 );
+            DVector3d vector = new DVector3d( ref center, ref Point1 );
             DVector3d Vector = vector;
             // A directional scale of -1 along the segment direction reflects across the plane
             // through the origin. The fixed point then moves that plane to the midpoint. If both
