@@ -227,9 +227,7 @@ namespace Bentley.Geometry
             [Description ("Unit circle at origin")]
             get
                 {
-                DEllipse3d ellipse = default (DEllipse3d);
-                ellipse = new DEllipse3d (0,0,0, 1,0,0, 0,1,0, Angle.Zero, Angle.TWOPI);
-                return ellipse;
+                return new DEllipse3d (0,0,0, 1,0,0, 0,1,0, Angle.Zero, Angle.TWOPI);
                 }
              }
         /// <summary>
@@ -242,11 +240,9 @@ namespace Bentley.Geometry
             [Description ("Circle radius")] double radius
             )
             {
-            DEllipse3d ellipse = default (DEllipse3d);
-            ellipse  = new DEllipse3d (Center.x, Center.y, Center.z,
+            return new DEllipse3d (Center.x, Center.y, Center.z,
                                     radius, 0, 0,
                                     0, radius, 0);
-            return ellipse;
             }
 
 
@@ -282,11 +278,9 @@ namespace Bentley.Geometry
             [Description ("circle radius")] double radius
             )
             {
-            DEllipse3d ellipse = default (DEllipse3d);
-            ellipse  = new DEllipse3d (Center.x, Center.y, Center.z,
+            return new DEllipse3d (Center.x, Center.y, Center.z,
                                     0, radius, 0,
                                     0, 0, radius);
-            return ellipse;
             }
 
         /// <summary>
@@ -299,11 +293,9 @@ namespace Bentley.Geometry
             [Description ("circle radius")] double radius
             )
             {
-            DEllipse3d ellipse = default (DEllipse3d);
-            ellipse  = new DEllipse3d (Center.x, Center.y, Center.z,
+            return new DEllipse3d (Center.x, Center.y, Center.z,
                                     0, 0, radius,
                                     radius, 0, 0);
-            return ellipse;
             }
 
         /// <summary>
@@ -360,11 +352,10 @@ namespace Bentley.Geometry
             if (DRay3d.ClosestApproachSegment (ref rayA, ref rayB, out segment,out fractionA_unused, out fractionB_unused))
                 {
                 DPoint3d intersectPoint = segment.StartPoint;
-                DPoint3d halfPoint;
                 // The closest-approach point of the two perpendiculars is the midpoint's
                 // reflection through the center, so the center lies halfway between it and
                 // MidPoint.
-                halfPoint = DPoint3d.FromInterpolate (ref MidPoint, 0.5, ref intersectPoint);
+                DPoint3d halfPoint = DPoint3d.FromInterpolate (ref MidPoint, 0.5, ref intersectPoint);
                 mCenter = halfPoint;
                 mVector0.DifferenceOf (ref StartPoint, ref mCenter);
                 // Crossing normal x vector0 gives an axis of equal length, perpendicular in-plane,
@@ -1161,9 +1152,8 @@ namespace Bentley.Geometry
             double deltaStepRadians = sweepRadians * 0.25;
 
             double cp, cm;
-            double sp;
 
-            sp = SumTangentMagnitudes (majorAxis, minorAxis,
+            double sp = SumTangentMagnitudes (majorAxis, minorAxis,
                         radians0, sweepRadians, 2);
 
 

@@ -149,8 +149,7 @@ namespace Bentley.Geometry
         public static DRange3d FromPoint([Description ("Point")]ref DPoint2d Point)
             {
             // A two-dimensional point is placed at z zero, so the range has zero z extent.
-            DRange3d Range = new DRange3d (Point.x, Point.y, 0.0, Point.x, Point.y, 0.0);
-            return Range;
+            return new DRange3d (Point.x, Point.y, 0.0, Point.x, Point.y, 0.0);
             }
         /// <summary>
         /// Returns a range around a single point given as componets.
@@ -161,8 +160,7 @@ namespace Bentley.Geometry
         [Description ("Returns a range around a single point given as componets.")]
         public static DRange3d FromPoint([Description ("x component")]double ax, [Description ("y component")]double ay, [Description ("z component")]double az)
             {
-            DRange3d Range = new DRange3d (ax, ay, az, ax, ay, az);
-            return Range;
+            return new DRange3d (ax, ay, az, ax, ay, az);
             }
         /// <summary>
         /// Return a range around a single point.
@@ -171,8 +169,7 @@ namespace Bentley.Geometry
         [Description ("Return a range around a single point.")]
         public static DRange3d FromPoint([Description ("Point")] ref DPoint3d Point)
             {
-            DRange3d Range = new DRange3d (ref Point);
-            return Range;
+            return new DRange3d (ref Point);
             }
         /// <summary>
         /// Returns a range around 4 points.

@@ -472,10 +472,9 @@ namespace Bentley.Geometry
         {
         // This uses the same arithmetic as the matching SumOf, returned by value so the caller's
         // instance is not touched.
-        DVector2d result = new DVector2d( Vector1.x * scale1 + Vector2.x * scale2 + Vector3.x * scale3 + Origin.x,
+        return new DVector2d( Vector1.x * scale1 + Vector2.x * scale2 + Vector3.x * scale3 + Origin.x,
                 Vector1.y * scale1 + Vector2.y * scale2 + Vector3.y * scale3 + Origin.y
                 );
-        return result;
         }
         /// <summary>Sum an origin and 2 scaled vectors.  Return result as static function value.</summary>
         [Description ("Sum an origin and 2 scaled vectors.  Return result as static function value.")]
@@ -493,11 +492,10 @@ namespace Bentley.Geometry
                 double scale2
                 )
         {
-        DVector2d result = new DVector2d (
+        return new DVector2d (
                 Vector1.x * scale1 + Vector2.x * scale2 + Origin.x,
                 Vector1.y * scale1 + Vector2.y * scale2 + Origin.y
                 );
-        return result;
         }
         /// <summary>Sum an origin and scaled vector.  Return result as static function value.</summary>
         [Description ("Sum an origin and scaled vector.  Return result as static function value.")]
@@ -511,11 +509,10 @@ namespace Bentley.Geometry
                 double scale
                 )
         {
-        DVector2d result = new DVector2d (
+        return new DVector2d (
                 Vector.x * scale + Origin.x,
                 Vector.y * scale + Origin.y
                 );
-        return result;
         }
         /// <summary>Add an origin and vector.  Sum returned as static function value.</summary>
         [Description ("Add an origin and vector.  Sum returned as static function value.")]
@@ -527,11 +524,10 @@ namespace Bentley.Geometry
                 ref DVector3d Vector
                 )
         {
-        DVector2d result = new DVector2d (
+        return new DVector2d (
                 Origin.x + Vector.x,
                 Origin.y + Vector.y
                 );
-        return result;
         }
         /// <summary>Return sum of DVector2d's by value.</summary>
         [Description ("Return sum of DVector2d's by value.")]
@@ -551,11 +547,10 @@ namespace Bentley.Geometry
                 double scale3
                 )
         {
-        DVector2d result = new DVector2d (
+        return new DVector2d (
                 Vector1.x * scale1 + Vector2.x * scale2 + Vector3.x * scale3,
                 Vector1.y * scale1 + Vector2.y * scale2 + Vector3.y * scale3
                 );
-        return result;
         }
         /// <summary>Return a sum of scaled DVector2d's by value</summary>
         [Description ("Return a sum of scaled DVector2d's by value")]
@@ -571,11 +566,10 @@ namespace Bentley.Geometry
                 double scale2
                 )
         {
-        DVector2d result = new DVector2d (
+        return new DVector2d (
                 Vector1.x * scale1 + Vector2.x * scale2,
                 Vector1.y * scale1 + Vector2.y * scale2
                 );
-        return result;
         }
         /// <summary>Return the largest absolute value from the x,y parts.</summary>
         [Description ("Return the largest absolute value from the x,y,z parts.")]
@@ -798,11 +792,10 @@ namespace Bentley.Geometry
         {
         // This is the same formula as Interpolate, so both give identical results for the same
         // inputs.
-        DVector2d result = new DVector2d (
+        return new DVector2d (
                 (Vector1.x - Vector0.x) * fractionParameter + Vector0.x,
                 (Vector1.y - Vector0.y) * fractionParameter + Vector0.y
                 );
-        return result;
         }
         /// <summary>Dot product of instance with a vector given as x,y,z components</summary>
         [Description ("Dot product of instance with a vector given as x,y,z components")]

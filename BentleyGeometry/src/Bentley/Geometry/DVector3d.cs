@@ -539,13 +539,11 @@ public struct DVector3d
         [Description ("Third vector to be scaled and added.")]ref DVector3d Vector3, 
         [Description ("Third scale factor")]double scale3)
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d 
+        return new DVector3d 
             (  Vector1.x * scale1 + Vector2.x * scale2 + Vector3.x * scale3 + Origin.x, 
                 Vector1.y * scale1 + Vector2.y * scale2 + Vector3.y * scale3 + Origin.y,
                  Vector1.z * scale1 + Vector2.z * scale2 + Vector3.z * scale3 + Origin.z
             );
-        return result;
         }
 
     /// <summary>
@@ -564,14 +562,12 @@ public struct DVector3d
             double scale2
         )
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d
+        return new DVector3d
                  (
                     Vector1.x * scale1 + Vector2.x * scale2 + Origin.x,
                     Vector1.y * scale1 + Vector2.y * scale2 + Origin.y,
                     Vector1.z * scale1 + Vector2.z * scale2 + Origin.z
                     );
-        return result;
         }
 
     /// <summary>
@@ -586,14 +582,12 @@ public struct DVector3d
             double scale
         )
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d 
+        return new DVector3d 
                 (
                     Vector.x * scale + Origin.x,
                     Vector.y * scale + Origin.y,
                     Vector.z * scale + Origin.z
                  );
-        return result;
         }
 
 
@@ -608,14 +602,12 @@ public struct DVector3d
             ([Description ("Origin for sum")]ref DVector3d Origin,
         [Description ("Vector to add")]ref DVector3d Vector)
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d 
+        return new DVector3d 
                 (
                     Origin.x + Vector.x,
                     Origin.y + Vector.y,
                     Origin.z + Vector.z
                  );
-        return result;
         }
 
     /// <summary>
@@ -630,14 +622,12 @@ public struct DVector3d
         [Description ("Third vector")]ref DVector3d Vector3, 
         [Description ("scale factor for third vector")]double scale3)
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d 
+        return new DVector3d 
                 (
                     Vector1.x * scale1 + Vector2.x * scale2 + Vector3.x * scale3,
                     Vector1.y * scale1 + Vector2.y * scale2 + Vector3.y * scale3,
                     Vector1.z * scale1 + Vector2.z * scale2 + Vector3.z * scale3
                 );
-        return result;
         }
 
     /// <summary>
@@ -650,14 +640,12 @@ public struct DVector3d
         [Description ("Second vector")]ref DVector3d Vector2, 
         [Description ("scale factor for second vector")]double scale2)
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d 
+        return new DVector3d 
                 (
                     Vector1.x * scale1 + Vector2.x * scale2,
                     Vector1.y * scale1 + Vector2.y * scale2,
                     Vector1.z * scale1 + Vector2.z * scale2
                  );
-        return result;
         }
 
     //  Assorted absolute and test operations . .
@@ -901,13 +889,11 @@ public struct DVector3d
         [Description ("End DVector3d.")]ref DVector3d Vector1
         )
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d (
+        return new DVector3d (
             (Vector1.x - Vector0.x) * fractionParameter + Vector0.x,
             (Vector1.y - Vector0.y) * fractionParameter + Vector0.y,
             (Vector1.z - Vector0.z) * fractionParameter + Vector0.z
                 );
-        return result;
         }
 
     /// <summary>
@@ -943,14 +929,12 @@ public struct DVector3d
             ref DVector3d Vector2
         )
         {
-        DVector3d result = new DVector3d ();
-        result = new DVector3d
+        return new DVector3d
                     (
                         Vector1.y * Vector2.z - Vector1.z * Vector2.y,
                         Vector1.z * Vector2.x - Vector1.x * Vector2.z,
                         Vector1.x * Vector2.y - Vector1.y * Vector2.x
                         );
-                    return result;
         }
 
     /// <summary>

@@ -427,8 +427,7 @@ namespace Bentley.Geometry
             double alpha, beta;
             double radA = ValueA.Radians;
             double radB = ValueB.Radians;
-            double ddiff;
-            ddiff = Math.Abs(radB - radA);
+            double ddiff = Math.Abs(radB - radA);
             // IEEERemainder maps the difference into [-PI, PI], so 0.01 and 2PI - 0.01 differ by
             // 0.02. Abs then keeps it at zero or above.
             ddiff = Math.Abs(Math.IEEERemainder(ddiff, 2.0 * Math.PI));

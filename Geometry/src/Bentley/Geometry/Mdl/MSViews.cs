@@ -136,7 +136,6 @@ namespace Bentley.Geometry.Mdl
 			viewTranspose.TransposeOf (ref viewInverse);
 			rAinv.ProductOf (ref matrix, ref viewTranspose);
 
-			theta = new Angle ();
 			if (pivotRow == 0 && rAinv.IsYZRotation (out theta)
 				|| pivotRow == 1 && rAinv.IsZXRotation (out theta)
 				|| pivotRow == 2 && rAinv.IsXYRotation (out theta))
@@ -179,8 +178,7 @@ namespace Bentley.Geometry.Mdl
 				return false;
 
 		    {
-		    DMatrix3d qAQInv;
-		    qAQInv = new DMatrix3d ();
+		    DMatrix3d qAQInv = new DMatrix3d ();
 		    qAQInv.ProductOfDMatrix3dDMatrix3dTranspose (ref QrotStandard, ref standardView);
 
 			Angle theta = new Angle ();
