@@ -1,4 +1,3 @@
-using System.CodeDom;
 using System.Runtime.CompilerServices;
 using System.Security;
 

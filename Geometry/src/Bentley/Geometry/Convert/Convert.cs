@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom;
 
 using Bentley.Geometry;
 
@@ -14,10 +13,8 @@ namespace Bentley.Geometry.Convert
 	{
 		public static void ToManaged (out DRange3d dest, _dRange3d* src)
 		{
-			ToManaged (out dest.low, (_dPoint3d*)src);
-			// The high corner starts 24 bytes in, right after the three 8-byte doubles of the low
-			// corner.
-			ToManaged (out dest.high, (_dPoint3d*)((byte*)src + 24));
+			ToManaged (out dest.low, &src->low);
+			ToManaged (out dest.high, &src->high);
 		}
 		/// <summary>
 		/// The native transform is stored column by column: offsets 0, 24, 48, 72 form its first
@@ -26,18 +23,18 @@ namespace Bentley.Geometry.Convert
 		public static void ToManaged (out DTransform3d dest, _dTransform3d* src)
 		{
 			dest = new DTransform3d ();
-			dest.Init (*(double*)src,
-				*(double*)((byte*)src + 24),
-				*(double*)((byte*)src + 48),
-				*(double*)((byte*)src + 72),
-				*(double*)((byte*)src + 8),
-				*(double*)((byte*)src + 32),
-				*(double*)((byte*)src + 56),
-				*(double*)((byte*)src + 80),
-				*(double*)((byte*)src + 16),
-				*(double*)((byte*)src + 40),
-				*(double*)((byte*)src + 64),
-				*(double*)((byte*)src + 88));
+			dest.Init (src->xx,
+				src->xy,
+				src->xz,
+				src->xw,
+				src->yx,
+				src->yy,
+				src->yz,
+				src->yw,
+				src->zx,
+				src->zy,
+				src->zz,
+				src->zw);
 		}
 		/// <summary>
 		/// Same column-wise reading as the native transform, without the fourth column: offsets 0,
@@ -46,15 +43,15 @@ namespace Bentley.Geometry.Convert
 		public static void ToManaged (out DMatrix3d dest, _dMatrix3d* src)
 		{
 			dest = new DMatrix3d ();
-			dest.Init (*(double*)src,
-				*(double*)((byte*)src + 24),
-				*(double*)((byte*)src + 48),
-				*(double*)((byte*)src + 8),
-				*(double*)((byte*)src + 32),
-				*(double*)((byte*)src + 56),
-				*(double*)((byte*)src + 16),
-				*(double*)((byte*)src + 40),
-				*(double*)((byte*)src + 64));
+			dest.Init (src->xx,
+				src->xy,
+				src->xz,
+				src->yx,
+				src->yy,
+				src->yz,
+				src->zx,
+				src->zy,
+				src->zz);
 		}
 		/// <summary>
 		/// Unlike the overload above, this layout is read in plain order, 0 through 88 in 8-byte
@@ -63,18 +60,18 @@ namespace Bentley.Geometry.Convert
 		public static void ToManaged (out DTransform3d dest, transform* src)
 		{
 			dest = new DTransform3d ();
-			dest.Init (*(double*)src,
-				*(double*)((byte*)src + 8),
-				*(double*)((byte*)src + 16),
-				*(double*)((byte*)src + 24),
-				*(double*)((byte*)src + 32),
-				*(double*)((byte*)src + 40),
-				*(double*)((byte*)src + 48),
-				*(double*)((byte*)src + 56),
-				*(double*)((byte*)src + 64),
-				*(double*)((byte*)src + 72),
-				*(double*)((byte*)src + 80),
-				*(double*)((byte*)src + 88));
+			dest.Init (src->xx,
+				src->xy,
+				src->xz,
+				src->xw,
+				src->yx,
+				src->yy,
+				src->yz,
+				src->yw,
+				src->zx,
+				src->zy,
+				src->zz,
+				src->zw);
 		}
 		/// <summary>
 		/// Read in plain order like the transform above, so this layout is taken as row-wise, with
@@ -83,39 +80,39 @@ namespace Bentley.Geometry.Convert
 		public static void ToManaged (out DMatrix3d dest, rotMatrix* src)
 		{
 			dest = new DMatrix3d ();
-			dest.Init (*(double*)src,
-				*(double*)((byte*)src + 8),
-				*(double*)((byte*)src + 16),
-				*(double*)((byte*)src + 24),
-				*(double*)((byte*)src + 32),
-				*(double*)((byte*)src + 40),
-				*(double*)((byte*)src + 48),
-				*(double*)((byte*)src + 56),
-				*(double*)((byte*)src + 64));
+			dest.Init (src->xx,
+				src->xy,
+				src->xz,
+				src->yx,
+				src->yy,
+				src->yz,
+				src->zx,
+				src->zy,
+				src->zz);
 		}
 
 
 		public static void ToManaged (out DVector2d dest, _dPoint2d* src)
 		{
-			dest.x = *(double *)src;
-			dest.y = *(double *)((byte*) src + 8);
+			dest.x = src->x;
+			dest.y = src->y;
 		}
 		public static void ToManaged (out DVector3d dest, _dPoint3d* src)
 		{
-			dest.x = *(double *)src;
-			dest.y = *(double *)((byte*) src + 8);
-			dest.z = *(double *)((byte*) src + 16);
+			dest.x = src->x;
+			dest.y = src->y;
+			dest.z = src->z;
 		}
 		public static void ToManaged (out DPoint2d dest, _dPoint2d* src)
 		{
-			dest.x = *(double *)src;
-			dest.y = *(double *)((byte*) src + 8);
+			dest.x = src->x;
+			dest.y = src->y;
 		}
 		public static void ToManaged (out DPoint3d dest, _dPoint3d* src)
 		{
-			dest.x = *(double *)src;
-			dest.y = *(double *)((byte*) src + 8);
-			dest.z = *(double *)((byte*) src + 16);
+			dest.x = src->x;
+			dest.y = src->y;
+			dest.z = src->z;
 		}
 		/// <summary>
 		/// Writes the low corner at offset 0 and the high corner at 24, the same layout the range
@@ -123,31 +120,31 @@ namespace Bentley.Geometry.Convert
 		/// </summary>
 		public static void ToNative (_dRange3d *dest, ref DRange3d src)
 		{
-			ToNative ((_dPoint3d *) dest, ref src.low);
-			ToNative ((_dPoint3d *) ((byte*) dest + 24), ref src.high);
+			ToNative (&dest->low, ref src.low);
+			ToNative (&dest->high, ref src.high);
 		}
 		public static void ToNative (_dPoint2d* dest, ref DVector2d src)
 		{
-			*(double*)dest          = src.x;
-			*(double*)((byte*)dest + 8) = src.y;
+			dest->x = src.x;
+			dest->y = src.y;
 		}
 		public static void ToNative (_dPoint3d* dest, ref DVector3d src)
 		{
-			*(double*)dest          = src.x;
-			*(double*)((byte*)dest + 8) = src.y;
-			*(double*)((byte*)dest + 16) = src.z;
+			dest->x = src.x;
+			dest->y = src.y;
+			dest->z = src.z;
 		}
 
 		public static void ToNative (_dPoint2d* dest, ref DPoint2d src)
 		{
-			*(double*)dest          = src.x;
-			*(double*)((byte*)dest + 8) = src.y;
+			dest->x = src.x;
+			dest->y = src.y;
 		}
 		public static void ToNative (_dPoint3d* dest, ref DPoint3d src)
 		{
-			*(double*)dest          = src.x;
-			*(double*)((byte*)dest + 8) = src.y;
-			*(double*)((byte*)dest + 16) = src.z;
+			dest->x = src.x;
+			dest->y = src.y;
+			dest->z = src.z;
 		}
 	}
 }
