@@ -42,16 +42,8 @@ namespace Bentley.Geometry
             if (pLeft != pControlPoints
                 && numControlPoints > 0)
                 {
-                double * pUp8 = pLeft;
-                // Holds the byte distance between the source and target buffers as a pointer.
-                // Adding it to each target address reads the matching source element.
-                double * pY0 = (double *)((byte *)pControlPoints - (byte *)pLeft);
-                uint nLeft = (uint)(numControlPoints);
-                while (nLeft-- > 0)
-                    {
-                    *pUp8 = *(double *)((byte *)pY0 + (long)pUp8);
-                    pUp8 ++;
-                    }
+                for (i = 0; i < numControlPoints; i++)
+                    pLeft[i] = pControlPoints[i];
                 }
 
             // With numControlPoints of 0, n is -1 and this index falls before pRight. Callers must

@@ -362,13 +362,13 @@ namespace Bentley.Geometry
             double  d;
             double  rd, rx;
             double  v0 = y0 - e;
-            double  v2 = y1 * y1;
-            double  v3 = y0 * y2;
+            double  y1y1 = y1 * y1;
+            double  y0y2 = y0 * y2;
             double  ae = a * e;
-            c = v2 - v3 + ae;
+            c = y1y1 - y0y2 + ae;
             // The zero band for c scales with the size of the terms that make it up, so large
             // coefficients do not produce false double roots.
-            rd = (Math.Abs (ae) + Math.Abs (v3) + Math.Abs (v2)) * s_quadricRelTol;
+            rd = (Math.Abs (ae) + Math.Abs (y0y2) + Math.Abs (y1y1)) * s_quadricRelTol;
 
             if (a == 0.0)
                 {
@@ -572,9 +572,8 @@ namespace Bentley.Geometry
         )
         {
         double x, y, r1, rr, re;
-        double qq, qa, qc, qd, qe, qg, qh;
+        double inverseQ, footScale, halfChordSquared, unitScale, rrGamma, rrBeta;
         int   numRoot;
-        int   qb;
 
         double beta2 = beta * beta;
         double gamma2 = gamma * gamma;
@@ -584,7 +583,8 @@ namespace Bentley.Geometry
         /* default on fall through */
         *solutionType = 0;
 
-        // A negative tolerance is clamped to 0. Otherwise the band for qc is twice reltol.
+        // A negative tolerance is clamped to 0. Otherwise the band for halfChordSquared is twice
+        // reltol.
         if (reltol < 0.0)
             re = 0.0;
         else
@@ -595,8 +595,7 @@ namespace Bentley.Geometry
         if (q <= 0.0)
             {
             numRoot = 0;
-            qb = (alpha == 0.0) ? -2 : -1;
-            *solutionType = qb;
+            *solutionType = (alpha == 0.0) ? -2 : -1;
             *s2 = 0.0;
             *c2 = 0.0;
             *s1 = 0.0;
@@ -604,55 +603,56 @@ namespace Bentley.Geometry
             }
         else
             {
-            qq = 1.0 / q;
+            inverseQ = 1.0 / q;
 
-            // (qa*beta, qa*gamma) is the foot of the perpendicular from the origin to the line.
-            qa = -qq * alpha;
+            // (footScale*beta, footScale*gamma) is the foot of the perpendicular from the origin to
+            // the line.
+            footScale = -inverseQ * alpha;
 
-            // qc = 1 - alpha^2/(beta^2+gamma^2) is 1 minus the squared distance from the line to
-            // the origin. Negative means the line misses the circle, and near zero means it is
-            // tangent.
-            qc = 1.0 - qq * a2;
-            if (qc < -re)
+            // halfChordSquared = 1 - alpha^2/(beta^2+gamma^2) is 1 minus the squared distance from
+            // the line to the origin. Negative means the line misses the circle, and near zero means
+            // it is tangent.
+            halfChordSquared = 1.0 - inverseQ * a2;
+            if (halfChordSquared < -re)
                 {
                 r1 = Math.Sqrt (q);
                 // When there is no intersection or a tangent, the first point is that foot and the
                 // second is the unit-circle point in the same direction as the foot.
-                qd = (alpha < 0.0) ? 1.0 / r1 : -1.0 / r1;
+                unitScale = (alpha < 0.0) ? 1.0 / r1 : -1.0 / r1;
                 numRoot = 0;
-                *c1 = qa * beta;
-                *s1 = qa * gamma;
-                *c2 = qd * beta;
-                *s2 = qd * gamma;
+                *c1 = footScale * beta;
+                *s1 = footScale * gamma;
+                *c2 = unitScale * beta;
+                *s2 = unitScale * gamma;
                 *solutionType = 0;
                 }
-            else if (qc < re)
+            else if (halfChordSquared < re)
                 {
                 r1 = Math.Sqrt (q);
-                qe = (alpha < 0.0) ? 1.0 / r1 : -1.0 / r1;
+                unitScale = (alpha < 0.0) ? 1.0 / r1 : -1.0 / r1;
                 numRoot = 1;
-                *c1 = qa * beta;
-                *s1 = qa * gamma;
-                *c2 = qe * beta;
-                *s2 = qe * gamma;
+                *c1 = footScale * beta;
+                *s1 = footScale * gamma;
+                *c2 = unitScale * beta;
+                *s2 = unitScale * gamma;
                 *solutionType = 1;
                 }
             else
                 {
-                // The two points are the foot moved by plus and minus sqrt(qc/q)·(-gamma, beta)
-                // along the line. Example: alpha = -0.5, beta = 1, gamma = 0 gives (0.5, 0.866)
+                // The two points are the foot moved by plus and minus
+                // sqrt(halfChordSquared/q)·(-gamma, beta) along the line. Example: alpha = -0.5, beta = 1, gamma = 0 gives (0.5, 0.866)
                 // and (0.5, -0.866).
-                rr = Math.Sqrt (qq * qc);
-                x = qa * beta;
-                y = qa * gamma;
+                rr = Math.Sqrt (inverseQ * halfChordSquared);
+                x = footScale * beta;
+                y = footScale * gamma;
                 numRoot = 2;
-                qg = rr * gamma;
-                *c1 = x - qg;
-                qh = rr * beta;
-                *s1 = qh + y;
+                rrGamma = rr * gamma;
+                *c1 = x - rrGamma;
+                rrBeta = rr * beta;
+                *s1 = rrBeta + y;
 
-                *c2 = qg + x;
-                *s2 = y - qh;
+                *c2 = rrGamma + x;
+                *s2 = y - rrBeta;
                 *solutionType = 2;
                 }
             }
