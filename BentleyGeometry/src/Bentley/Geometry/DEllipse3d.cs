@@ -260,13 +260,11 @@ namespace Bentley.Geometry
             [Description ("Parametric sweep angle")] Angle SweepAngle
             )
             {
-            DEllipse3d ellipse = default (DEllipse3d);
             DVector3d u = Matrix.GetColumn (0);
             DVector3d v = Matrix.GetColumn (1);
             u.ScaleInPlace (a0);
             v.ScaleInPlace (a90);
-            ellipse = new DEllipse3d (ref Center, ref u, ref v, StartAngle, SweepAngle);
-            return ellipse;
+            return new DEllipse3d (ref Center, ref u, ref v, StartAngle, SweepAngle);
             }
         /// <summary>
         /// Return a full circle parallel to yz plane
@@ -309,13 +307,11 @@ namespace Bentley.Geometry
               [Description ("plane normal")] ref DVector3d Normal
             )
             {
-            DEllipse3d ellipse = default (DEllipse3d);
             DVector3d X, Y, Z;
             Normal.GetNormalizedTriad (out X, out Y,out Z);
             X.ScaleInPlace (radius);
             Y.ScaleInPlace (radius);
-            ellipse = new DEllipse3d (ref Center, ref X, ref Y);
-            return ellipse;
+            return new DEllipse3d (ref Center, ref X, ref Y);
             }
         #endregion
 
@@ -355,8 +351,7 @@ namespace Bentley.Geometry
                 // The closest-approach point of the two perpendiculars is the midpoint's
                 // reflection through the center, so the center lies halfway between it and
                 // MidPoint.
-                DPoint3d halfPoint = DPoint3d.FromInterpolate (ref MidPoint, 0.5, ref intersectPoint);
-                mCenter = halfPoint;
+                mCenter = DPoint3d.FromInterpolate (ref MidPoint, 0.5, ref intersectPoint);
                 mVector0.DifferenceOf (ref StartPoint, ref mCenter);
                 // Crossing normal x vector0 gives an axis of equal length, perpendicular in-plane,
                 // so the ellipse is a circle starting at StartPoint.
@@ -391,7 +386,7 @@ namespace Bentley.Geometry
             planeNormal.CrossProductToPoints (ref pointA, ref pointB, ref pointC);
             // The cross product of the edges has magnitude twice the area. The result is unit
             // normal, and its length times 0.5 is the area.
-            double area = planeNormal.NormalizeInPlace () * 0.5f;
+            double area = planeNormal.NormalizeInPlace () * 0.5;
             // Incenter weights are the opposite side lengths over the perimeter. For a 3-4-5
             // triangle the weights are 3/12, 4/12 and 5/12.
             double weightA = sideA; double weightB = sideB; double weightC = sideC;
@@ -402,8 +397,7 @@ namespace Bentley.Geometry
                 && Geometry.SafeDivide (out radius, area * 2, perimeter, 0.0))
                 {
                 DPoint3d center = DPoint3d.FromSumOf (ref pointA, weightA, ref pointB, weightB, ref pointC, weightC);
-                DEllipse3d circle = DEllipse3d.FromCenterRadiusNormal (ref center, radius, ref planeNormal);
-                this = circle;
+                this = DEllipse3d.FromCenterRadiusNormal (ref center, radius, ref planeNormal);
                 return true;
                 }
             else
@@ -457,8 +451,7 @@ namespace Bentley.Geometry
                     mVector90 = vectorC;
                     // centerGoal is the tangency point on ray A. The center lies one radius inward
                     // along the perpendicular, and the arc starts at that tangency point.
-                    DPoint3d center = DPoint3d.FromSumOf (ref centerGoal, ref radialVector, -1.0);
-                    mCenter = center;
+                    mCenter = DPoint3d.FromSumOf (ref centerGoal, ref radialVector, -1.0);
                     mStartAngle = Angle.Zero;
                     mSweepAngle = fullAngle;
                     return true;
@@ -516,8 +509,7 @@ namespace Bentley.Geometry
             // and false is returned.
             if (!result)
                 {
-                DEllipse3d ellipse = DEllipse3d.UnitCircle;
-                this = ellipse;
+                this = DEllipse3d.UnitCircle;
                 }
             return result;
             }
@@ -559,14 +551,12 @@ namespace Bentley.Geometry
                     Angle sweepAngle = Angle.Atan2(zz, sweepRatio - xx);
                     // The sweep is forced positive so the arc leaves along StartTangent.
                     Angle forwardSweep = sweepAngle.NormalizeToPositive ();
-                    DEllipse3d arc = new DEllipse3d (ref center, ref xvu, ref zvu, Angle.Zero, forwardSweep);
-                    this = arc;
+                    this = new DEllipse3d (ref center, ref xvu, ref zvu, Angle.Zero, forwardSweep);
                     return true;
                     }
                 }
             // Failure resets the instance to the unit circle.
-            DEllipse3d ellipse = DEllipse3d.UnitCircle;
-            this = ellipse;
+            this = DEllipse3d.UnitCircle;
             return false;
             }
 
@@ -601,8 +591,7 @@ namespace Bentley.Geometry
                     mCenter.y = CenterPoint.y;
                     mCenter.z = CenterPoint.z;
                     mStartAngle = Angle.FromRadians (0);
-                    Angle sweepAngle = Angle.Atan2 (magnitude, cosine);
-                    mSweepAngle = sweepAngle;
+                    mSweepAngle = Angle.Atan2 (magnitude, cosine);
                     return true;
                     }
                 return false;
@@ -749,12 +738,11 @@ namespace Bentley.Geometry
             )
             {
             double[] pPoly = new double[5];
-            pPoly.Initialize ();
             Angle[] pRadians = new Angle[5];
             DVector3d vector = new DVector3d (ref mCenter, ref SpacePoint);
             // These are the coefficients of d/dtheta of |C + U cos + V sin - P|^2 / 2, grouped by
             // sin, cos, cos^2 - sin^2 and sin*cos.
-            double wc = 0f, ws = 0f, wcc = 0f, wcs = 0f, eState = 0f;
+            double wc, ws, wcc, wcs, maxCoefficient;
 
             wc = -vector.DotProduct (ref mVector0);
             ws = vector.DotProduct (ref mVector90);
@@ -766,16 +754,16 @@ namespace Bentley.Geometry
             Polynomials.Power.Accumulate (pPoly, Polynomials.Trig.CW, ws);
             Polynomials.Power.Accumulate (pPoly, Polynomials.Trig.CCminusSS, wcc);
             Polynomials.Power.Accumulate (pPoly, Polynomials.Trig.SC, wcs);
-            eState = 0.0f;
-            Geometry.UpdateMaxAbs (ref eState, wc);
-            Geometry.UpdateMaxAbs (ref eState, ws);
-            Geometry.UpdateMaxAbs (ref eState, wcc);
-            Geometry.UpdateMaxAbs (ref eState, wcs);
+            maxCoefficient = 0.0;
+            Geometry.UpdateMaxAbs (ref maxCoefficient, wc);
+            Geometry.UpdateMaxAbs (ref maxCoefficient, ws);
+            Geometry.UpdateMaxAbs (ref maxCoefficient, wcc);
+            Geometry.UpdateMaxAbs (ref maxCoefficient, wcs);
             int numRoot;
             // The closest points are roots of the derivative of squared distance, written as a
-            // trig polynomial in cos and sin. eState is the largest coefficient magnitude, which
-            // gives the solver its scale for tolerance.
-            Polynomials.Trig.SolveAngles (pPoly, 4, eState, pRadians, out numRoot);
+            // trig polynomial in cos and sin. maxCoefficient is the largest coefficient magnitude,
+            // which gives the solver its scale for tolerance.
+            Polynomials.Trig.SolveAngles (pPoly, 4, maxCoefficient, pRadians, out numRoot);
             // No root, which can happen for a degenerate ellipse, falls back to the start point at
             // fraction 0, whether or not the search is bounded.
             if (numRoot == 0)
@@ -785,9 +773,8 @@ namespace Bentley.Geometry
                 }
             else
                 {
-                DPoint3d bezPoint = default(DPoint3d);
-                DPoint3d pointNow = this.PointAtFraction (0f);
-                ClosePoint = pointNow;
+                DPoint3d candidatePoint = default(DPoint3d);
+                ClosePoint = this.PointAtFraction (0.0);
                 double distAtMin = ClosePoint.Distance (ref SpacePoint);
 
                 fraction = 0;
@@ -796,13 +783,13 @@ namespace Bentley.Geometry
                 // is always taken as the first candidate.
                 if (bounded)
                     {
-                    bezPoint = this.PointAtFraction (1f);
-                     double distance = bezPoint.Distance (ref SpacePoint);
+                    candidatePoint = this.PointAtFraction (1.0);
+                     double distance = candidatePoint.Distance (ref SpacePoint);
                      if (distance < distAtMin)
                         {
-                        fraction = 1f;
+                        fraction = 1.0;
                         distAtMin = distance;
-                        ClosePoint = bezPoint;
+                        ClosePoint = candidatePoint;
                         }
                     }
                 int i;
@@ -811,8 +798,8 @@ namespace Bentley.Geometry
                     Angle theta = pRadians[i];
                     double c = theta.Cos;
                     double s = theta.Sin;
-                    bezPoint.SumOf (ref mCenter, ref mVector0, c, ref mVector90, s);
-                    double distance = bezPoint.Distance (ref SpacePoint);
+                    candidatePoint.SumOf (ref mCenter, ref mVector0, c, ref mVector90, s);
+                    double distance = candidatePoint.Distance (ref SpacePoint);
                     double currentFraction = Angle.AngleToFractionInSweep (theta, mStartAngle, mSweepAngle);
                     // An unbounded search accepts any root, so the fraction can fall outside
                     // [0,1].
@@ -821,7 +808,7 @@ namespace Bentley.Geometry
                         if (distance < distAtMin)
                             {
                             distAtMin = distance;
-                            ClosePoint = bezPoint;
+                            ClosePoint = candidatePoint;
                             fraction = currentFraction;
                             }
                         }
@@ -843,17 +830,16 @@ namespace Bentley.Geometry
             )
             {
             DEllipse3d ellipse = this;
-            ellipse.mVector90.z = 0.0f;
+            ellipse.mVector90.z = 0.0;
             ellipse.mVector0.z = 0.0;
             ellipse.mCenter.z = 0.0;
             DPoint3d newSpacePoint = SpacePoint;
             newSpacePoint.z = 0.0;
-            DPoint3d closePoint = new DPoint3d ();
+            DPoint3d closePoint;
             ellipse.ClosestFractionAndPoint (ref newSpacePoint, bounded, out fraction, out closePoint);
             // The fraction is found on the flattened copy, but the returned point is taken on the
             // real 3D ellipse at that fraction.
-            DPoint3d result = PointAtFraction (fraction);
-            ClosePoint = result;
+            ClosePoint = PointAtFraction (fraction);
             }
 
         /// <summary>
@@ -1029,7 +1015,7 @@ namespace Bentley.Geometry
         public bool IsCircular ()
             {
             double rad;
-            DVector3d norm = default(DVector3d);
+            DVector3d norm;
             return IsCircular (out rad, out norm);
             }
         /// <summary>
@@ -1113,9 +1099,7 @@ namespace Bentley.Geometry
                 return true;
             else
                 {
-                DVector3d zAxis = new DVector3d ();
-                DVector3d yAxis = new DVector3d ();
-                DVector3d xAxis = new DVector3d ();
+                DVector3d xAxis, yAxis, zAxis;
                 // On a degenerate frame, a triad built around vector0 is still returned, with
                 // vector0's direction as the z column, so the out matrix is always filled.
                 vector0Out.GetNormalizedTriad (out yAxis, out zAxis, out xAxis);
@@ -1185,7 +1169,7 @@ namespace Bentley.Geometry
                 currentNumPoint <<= 1;
                 cp = cm + cp;
                 deltaStepRadians = totalDeltaStep;
-                totalDeltaStep = deltaStepRadians * 0.5f;
+                totalDeltaStep = deltaStepRadians * 0.5;
 
                 cm = SumTangentMagnitudes (majorAxis, minorAxis,
                         radians0 + totalDeltaStep, deltaStepRadians, currentNumPoint);
@@ -1272,8 +1256,7 @@ namespace Bentley.Geometry
 
                 pointPivot = PointAtFraction (trailingFraction, out derivative);
                 DEllipse3d trailingEllipse = this;
-                Angle sweepAngle = Angle.FromRadians (mSweepAngle.Radians * trailingFraction);
-                trailingEllipse.mSweepAngle = sweepAngle;
+                trailingEllipse.mSweepAngle = Angle.FromRadians (mSweepAngle.Radians * trailingFraction);
                 // The length up to the current fraction is recomputed from scratch by integrating
                 // a copy of the ellipse whose sweep is scaled by that fraction. Each Newton step
                 // therefore costs a full ArcLength call.
@@ -1297,7 +1280,7 @@ namespace Bentley.Geometry
             [Description ("number of points.")] int numPoint
             )
             {
-            double g = 0.0f;
+            double g = 0.0;
             double cthk, sthk, theta;
             double a2 = a * a;
             double b2 = b * b;
@@ -1358,8 +1341,7 @@ namespace Bentley.Geometry
             {
             // The new start is the old end and the sweep changes sign, so the same points are
             // traced backward.
-            Angle startAngle = Angle.FromSumOf (mStartAngle, mSweepAngle);
-            mStartAngle = startAngle;
+            mStartAngle = Angle.FromSumOf (mStartAngle, mSweepAngle);
             mSweepAngle.NegateInPlace ();
             }
 
@@ -1397,10 +1379,8 @@ namespace Bentley.Geometry
         [Description ("Replace both the start and sweep angle so that it covers the complementary arc, starting at the former endpoint and sweeping the same forward direction.")]
         public void ForwardComplementInPlace ()
             {
-            Angle startAngle = Angle.FromSumOf (mStartAngle, mSweepAngle);
-            mStartAngle = startAngle;
-            Angle sweepAngle = mSweepAngle.ForwardComplement ();
-            mSweepAngle = sweepAngle;
+            mStartAngle = Angle.FromSumOf (mStartAngle, mSweepAngle);
+            mSweepAngle = mSweepAngle.ForwardComplement ();
             }
 
         /// <summary>
@@ -1410,8 +1390,7 @@ namespace Bentley.Geometry
         [Description ("Update the sweep angle so that it covers the complementary arc, beginning at the start point and proceeding to the end in the opposite sweep direction.")]
         public void ReverseComplementInPlace ()
             {
-            Angle sweepAngle = mSweepAngle.ReverseComplement ();
-            mSweepAngle = sweepAngle;
+            mSweepAngle = mSweepAngle.ReverseComplement ();
             }
 
         /// <summary>
@@ -1440,7 +1419,7 @@ namespace Bentley.Geometry
                 if (xxv < Bentley.Geometry.Module.ChordRatioLimit)
                     xxu = (1.0 - xxv * (Math.PI / 4.0)) * Math.PI;
                 else
-                    xxu = Math.Sqrt ((1.0 - xxv) * 6.0f);
+                    xxu = Math.Sqrt ((1.0 - xxv) * 6.0);
 
                 /* Iterate using Newton steps */
                 angleStep = 1;
@@ -1454,7 +1433,7 @@ namespace Bentley.Geometry
                     // Clamps keep u in a range where the Newton step stays meaningful. A collapse
                     // below the minimum restarts at pi/2.
                     if (xxu < Bentley.Geometry.Module.MinimumHalfAngle)
-                        xxu = 0.5f * Bentley.Geometry.Angle.PI.Radians;
+                        xxu = 0.5 * Bentley.Geometry.Angle.PI.Radians;
 
                     angleStep = (Math.Sin (xxu) - xxu * xxv) / (Math.Cos (xxu) - xxv);
 

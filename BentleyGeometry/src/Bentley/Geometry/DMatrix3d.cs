@@ -2440,13 +2440,10 @@ public struct DMatrix3d
                 Angle theta;
                 DPoint4d Q;
 
-        axis = DVector3d.Zero;
-        theta = Angle.FromRadians(0.0);
         // Non-rigid input returns the identity quaternion (0,0,0,1).
         if (!ToAxisAndAngleOfRotation (out axis, out theta))
             {
-            var identityQuat = new DPoint4d (0.0, 0.0, 0.0, 1.0);
-            Quat = identityQuat;
+            Quat = new DPoint4d (0.0, 0.0, 0.0, 1.0);
             return false;
             }
         

@@ -2058,14 +2058,10 @@ public struct DVector3d
     /// </summary>
     static DVector3d ()
         {
-        DVector3d zero = new DVector3d (0,0,0);
-        Zero = zero;
-        DVector3d unitX = new DVector3d (1,0,0);
-        UnitX = unitX;
-        DVector3d unitY = new DVector3d (0,1,0);
-        UnitY = unitY;
-        DVector3d unitZ = new DVector3d (0,0,1);
-        UnitZ = unitZ;
+        Zero = new DVector3d (0,0,0);
+        UnitX = new DVector3d (1,0,0);
+        UnitY = new DVector3d (0,1,0);
+        UnitZ = new DVector3d (0,0,1);
         }
 
     }

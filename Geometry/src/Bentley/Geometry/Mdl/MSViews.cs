@@ -181,7 +181,7 @@ namespace Bentley.Geometry.Mdl
 		    DMatrix3d qAQInv = new DMatrix3d ();
 		    qAQInv.ProductOfDMatrix3dDMatrix3dTranspose (ref QrotStandard, ref standardView);
 
-			Angle theta = new Angle ();
+			Angle theta;
 		    if (   pivotRow == 0 && qAQInv.IsYZRotation (out theta)
 				|| pivotRow == 1 && qAQInv.IsZXRotation (out theta)
 				|| pivotRow == 2 && qAQInv.IsXYRotation (out theta))
