@@ -882,10 +882,6 @@ namespace Bentley.Geometry
             DTransform3d inverseA;
             DTransform3d transformB;
             DTransform3d inverseB;
-            transformA = default (DTransform3d);
-            inverseA = default (DTransform3d);
-            transformB = default (DTransform3d);
-            inverseB = default (DTransform3d);
 
             DVector3d v0, v90;
             DPoint3d center;
@@ -946,7 +942,7 @@ namespace Bentley.Geometry
             )
             {
             NumIntersection = 0;
-            Angle[] dradians = new Angle[4], bradians = new Angle[4];
+            Angle[] anglesA = new Angle[4], anglesB = new Angle[4];
 
             // Transform B to local coordinates . . .
             DEllipse3d bLocal = ellipseB;
@@ -959,22 +955,20 @@ namespace Bentley.Geometry
                 bLocal.Center.x, bLocal.Center.y,
                 bLocal.Vector0.x, bLocal.Vector0.y,
                 bLocal.Vector90.x, bLocal.Vector90.y,
-                bradians, dradians, out NumIntersection
+                anglesB, anglesA, out NumIntersection
             );
             int i;
             if (NumIntersection > 0)
                 {
                 for (i = 0; i < NumIntersection; i++)
                     {
-                    // dradians are angles on A's unit circle, and those are the same as A's
+                    // anglesA are angles on A's unit circle, and those are the same as A's
                     // parametric angles. Each is converted through its own ellipse to a fraction
                     // and a point. Intersections outside either arc's sweep are not filtered out.
-                    fractionA[i] = ellipseA.FractionAtAngle (dradians[i]);
-                    fractionB[i] = ellipseB.FractionAtAngle (bradians[i]);
-                    DPoint3d pointA0 = ellipseA.PointAtAngle (dradians[i]);
-                    pointA[i] = pointA0;
-                    DPoint3d pointB0 = ellipseB.PointAtAngle (bradians[i]);
-                    pointB[i] = pointB0;
+                    fractionA[i] = ellipseA.FractionAtAngle (anglesA[i]);
+                    fractionB[i] = ellipseB.FractionAtAngle (anglesB[i]);
+                    pointA[i] = ellipseA.PointAtAngle (anglesA[i]);
+                    pointB[i] = ellipseB.PointAtAngle (anglesB[i]);
                     }
                 }
 
@@ -1003,9 +997,8 @@ namespace Bentley.Geometry
             // The cross magnitude is |v0||v90| sin, which is area/pi. Its square root is the
             // equal-area radius, and that matches the larger axis only when the axes are equal and
             // perpendicular.
-            double denom = Math.Sqrt (cross);
-            radius = denom;
-            return Math.Abs (denom - radiusMax) <= Geometry.SmallAngle * radiusMax;
+            radius = Math.Sqrt (cross);
+            return Math.Abs (radius - radiusMax) <= Geometry.SmallAngle * radiusMax;
             }
 
         /// <summary>
@@ -1083,12 +1076,10 @@ namespace Bentley.Geometry
 
             )
             {
-            DVector3d vector0Out = default (DVector3d);
-            DVector3d vector90Out = default (DVector3d);
             DEllipse3d ellipse = this;
             ellipse.ShiftAxesToTrueMajorMinorInPlace ();
-            vector0Out = ellipse.Vector0;
-            vector90Out = ellipse.Vector90;
+            DVector3d vector0Out = ellipse.Vector0;
+            DVector3d vector90Out = ellipse.Vector90;
             CenterOut = ellipse.Center;
             MajorAxisLengthOut = ellipse.Vector0.Magnitude;
             MinorAxisLengthOut = ellipse.Vector90.Magnitude;
@@ -1406,7 +1397,7 @@ namespace Bentley.Geometry
             )
             {
             bool result = false;
-            double xxu, xxv, arcAngle, angleStep;
+            double halfAngle, chordRatio, angleStep;
             int numIter;
             double chordLength = StartPoint.Distance (ref EndPoint);
             angleStep = Geometry.SmallAngle;
@@ -1414,12 +1405,12 @@ namespace Bentley.Geometry
             if (chordLength < ArcLength)
                 {
                 // Ratio of chord to arc, sin(u)/u with u the half angle. Newton solves sin u = u *
-                // xxv. The starting guess is chosen by how close the ratio is to 1.
-                xxv = chordLength / ArcLength;
-                if (xxv < Bentley.Geometry.Module.ChordRatioLimit)
-                    xxu = (1.0 - xxv * (Math.PI / 4.0)) * Math.PI;
+                // chordRatio. The starting guess is chosen by how close the ratio is to 1.
+                chordRatio = chordLength / ArcLength;
+                if (chordRatio < Bentley.Geometry.Module.ChordRatioLimit)
+                    halfAngle = (1.0 - chordRatio * (Math.PI / 4.0)) * Math.PI;
                 else
-                    xxu = Math.Sqrt ((1.0 - xxv) * 6.0);
+                    halfAngle = Math.Sqrt ((1.0 - chordRatio) * 6.0);
 
                 /* Iterate using Newton steps */
                 angleStep = 1;
@@ -1427,17 +1418,17 @@ namespace Bentley.Geometry
                 while (Math.Abs (angleStep) > Geometry.SmallAngle
                     )
                     {
-                    if (xxu > Bentley.Geometry.Angle.PI.Radians)
-                        xxu = Bentley.Geometry.Angle.PI.Radians;
+                    if (halfAngle > Bentley.Geometry.Angle.PI.Radians)
+                        halfAngle = Bentley.Geometry.Angle.PI.Radians;
 
                     // Clamps keep u in a range where the Newton step stays meaningful. A collapse
                     // below the minimum restarts at pi/2.
-                    if (xxu < Bentley.Geometry.Module.MinimumHalfAngle)
-                        xxu = 0.5 * Bentley.Geometry.Angle.PI.Radians;
+                    if (halfAngle < Bentley.Geometry.Module.MinimumHalfAngle)
+                        halfAngle = 0.5 * Bentley.Geometry.Angle.PI.Radians;
 
-                    angleStep = (Math.Sin (xxu) - xxu * xxv) / (Math.Cos (xxu) - xxv);
+                    angleStep = (Math.Sin (halfAngle) - halfAngle * chordRatio) / (Math.Cos (halfAngle) - chordRatio);
 
-                    xxu = xxu - angleStep;
+                    halfAngle = halfAngle - angleStep;
                     numIter++;
                     if (numIter >= 20)
                         break;
@@ -1447,12 +1438,11 @@ namespace Bentley.Geometry
                     {
                     DVector3d u = new DVector3d (ref StartPoint, ref EndPoint);
 
-                    arcAngle = xxu;
                     double centerOffset;
                     DMatrix3d matrix = new DMatrix3d ();
                     DVector3d vectorV, vectorU;
                     if (matrix.InitOrthogonalFrameFromXYVectors (ref u, ref PlaneVector)
-                        && Geometry.SafeDivide (out centerOffset, Math.Cos (arcAngle) * chordLength, Math.Sin (arcAngle) * 2, 1.0))
+                        && Geometry.SafeDivide (out centerOffset, Math.Cos (halfAngle) * chordLength, Math.Sin (halfAngle) * 2, 1.0))
                         {
                         vectorU = matrix.GetColumn (2);
                         vectorV = matrix.GetColumn (1);
@@ -1464,14 +1454,9 @@ namespace Bentley.Geometry
                         DVector3d vector0 = new DVector3d (ref center, ref StartPoint);
                         DVector3d vector90 = DVector3d.Zero;
                         vector90.CrossProduct (ref vector0, ref vectorU);
-                        {
-                        DEllipse3d e = default (DEllipse3d);
                         // u is the half angle, so the full sweep is 2u.
-                        Angle sweepAngle = Angle.FromRadians (arcAngle * 2);
-                        e = new DEllipse3d (ref center, ref vector0, ref vector90, Angle.Zero, sweepAngle);
-                        this = e;
+                        this = new DEllipse3d (ref center, ref vector0, ref vector90, Angle.Zero, Angle.FromRadians (halfAngle * 2));
                         result = true;
-                        }
                         }
                     }
                 }
