@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom;
 
 using Bentley.Geometry;
 
@@ -129,11 +128,11 @@ namespace Bentley.Geometry.Mdl
 		{
 			// Multiplying by the transpose undoes the view, since a rotation's transpose is its
 			// inverse, leaving only the turn to test.
-			DMatrix3d	viewInverse, viewTranspose = new DMatrix3d (), rAinv = new DMatrix3d ();
+			DMatrix3d	standardView, viewTranspose = new DMatrix3d (), rAinv = new DMatrix3d ();
 			Angle theta;
 
-			GetStandard (out viewInverse, viewId);
-			viewTranspose.TransposeOf (ref viewInverse);
+			GetStandard (out standardView, viewId);
+			viewTranspose.TransposeOf (ref standardView);
 			rAinv.ProductOf (ref matrix, ref viewTranspose);
 
 			if (pivotRow == 0 && rAinv.IsYZRotation (out theta)
@@ -273,12 +272,11 @@ namespace Bentley.Geometry.Mdl
 				)
 		{
 		
-		DMatrix3d	rotation = new DMatrix3d (), standard;
+		DMatrix3d	rotation, standard;
 		if (GetStandard (out standard, viewIndex))
 			{
 			rotation = DMatrix3d.Identity;
-			Angle r = angle;
-			rotation.InitRotation (rotationAxis, r);
+			rotation.InitRotation (rotationAxis, angle);
 			matrix = new DMatrix3d ();
 			matrix.ProductOf (ref rotation, ref standard);
 		    return true;
