@@ -1073,11 +1073,11 @@ public struct DMatrix3d
         {
         // The intermediate product AA*BB is built in a separate value so the instance can also be
         // passed as any argument.
-        DMatrix3d RegAA = Zero;
-                 DMatrix3d RegCC = Zero;
-                 RegAA.ProductOf (ref AA, ref BB);
-                 RegCC.ProductOf (ref RegAA, ref CC);
-                 this = RegCC;
+        DMatrix3d productAB = Zero;
+                 DMatrix3d productABC = Zero;
+                 productAB.ProductOf (ref AA, ref BB);
+                 productABC.ProductOf (ref productAB, ref CC);
+                 this = productABC;
         }
 
         //
@@ -1264,13 +1264,13 @@ public struct DMatrix3d
         {
         // Inverse by the adjugate. The rows of the inverse are cross products of column pairs,
         // divided by the determinant.
-        DVector3d Reg0C0 = DVector3d.Zero;
-                DVector3d Reg1C0 = DVector3d.Zero;
-                DVector3d Reg2C0 = DVector3d.Zero;
-                DVector3d Reg0C1 = DVector3d.Zero;
-                DVector3d Reg1C1 = DVector3d.Zero;
-                DVector3d Reg2C1 = DVector3d.Zero;
-                Matrix.GetColumns (out Reg0C0, out Reg1C0, out Reg2C0);
+        DVector3d column0;
+                DVector3d column1;
+                DVector3d column2;
+                DVector3d row0 = DVector3d.Zero;
+                DVector3d row1 = DVector3d.Zero;
+                DVector3d row2 = DVector3d.Zero;
+                Matrix.GetColumns (out column0, out column1, out column2);
                 // Columns are first scaled by 1/maxAbs, so the 1.0e-15 singularity test is
                 // relative to the matrix size and not to absolute units.
                 var norm3 = Matrix.MaxAbs ();
@@ -1280,17 +1280,17 @@ public struct DMatrix3d
                     return false;
                 }
                 
-        var Reg1 = 1.0 / norm3;
-                Reg0C0.ScaleInPlace(Reg1);
-                Reg1C0.ScaleInPlace (Reg1);
-                Reg2C0.ScaleInPlace (Reg1);
-                var detCol = Reg0C0.TripleProduct (ref Reg1C0, ref Reg2C0);
+        var inverseNorm = 1.0 / norm3;
+                column0.ScaleInPlace(inverseNorm);
+                column1.ScaleInPlace (inverseNorm);
+                column2.ScaleInPlace (inverseNorm);
+                var detCol = column0.TripleProduct (ref column1, ref column2);
                 if (Math.Abs (detCol) > 1.0e-15)
                     {
-                    Reg0C1.CrossProduct (ref Reg1C0, ref Reg2C0);
-                    Reg1C1.CrossProduct (ref Reg2C0, ref Reg0C0);
-                    Reg2C1.CrossProduct (ref Reg0C0, ref Reg1C0);
-                    InitRows (ref Reg0C1, ref Reg1C1, ref Reg2C1);
+                    row0.CrossProduct (ref column1, ref column2);
+                    row1.CrossProduct (ref column2, ref column0);
+                    row2.CrossProduct (ref column0, ref column1);
+                    InitRows (ref row0, ref row1, ref row2);
                     // Undoes the pre-scaling. The cross products carry a factor 1/norm^2 and
                     // detCol carries 1/norm^3, so dividing by detCol*norm gives the true inverse.
                     // For example, for 2*I: norm=2, detCol=1, the rows are unit vectors, and the
@@ -1515,15 +1515,15 @@ public struct DMatrix3d
     ]
     public bool AreColumnsOrthonormal ()
         {
-        DMatrix3d RegAT;
-        DMatrix3d RegAT1A;
-                RegAT = Zero;
-                 RegAT1A = Zero;
+        DMatrix3d transpose;
+        DMatrix3d transposeTimesA;
+                transpose = Zero;
+                 transposeTimesA = Zero;
                  // Computes A^T*A; its off-diagonal entries are dot products of column pairs, so
                  // diagonal means perpendicular columns of any length.
-                 RegAT.TransposeOf (ref this);
-                 RegAT1A.ProductOf (ref RegAT, ref this);
-                 return  RegAT1A.IsDiagonal ();
+                 transpose.TransposeOf (ref this);
+                 transposeTimesA.ProductOf (ref transpose, ref this);
+                 return  transposeTimesA.IsDiagonal ();
         }
 
         //
@@ -2498,50 +2498,50 @@ public struct DMatrix3d
         // are used as they stand, so the factors are only approximately orthogonal.
         const int maxIteration = 7;
         double scale;
-        var citer0 = 0;
+        var iteration = 0;
         int result;
         double DeterminantOfOriginal;
         var tolerance = Geometry.SmallAngle;        
 
         
-        DVector3d Reg0AR1;
-        DVector3d Reg1AR1;
-        DVector3d Reg2AR1;
+        DVector3d column0;
+        DVector3d column1;
+        DVector3d column2;
 
-        DVector3d Reg0AR0 = DVector3d.Zero;
-        DVector3d Reg1AR0 = DVector3d.Zero;
-        DVector3d Reg2AR0 = DVector3d.Zero;
+        DVector3d rotationRow0 = DVector3d.Zero;
+        DVector3d rotationRow1 = DVector3d.Zero;
+        DVector3d rotationRow2 = DVector3d.Zero;
             
-        GetColumns (out Reg0AR1, out Reg1AR1, out Reg2AR1);
+        GetColumns (out column0, out column1, out column2);
  
         Residual = 1.0;    /* Force loop entry */
         // The accumulated rotation starts as the identity so that, after the sweeps, (input) *
         // transpose(rows) equals the perpendicular columns.
-        Reg0AR0.Init(1.0, 0.0, 0.0);    /* set column 0 */
-        Reg1AR0.Init(0.0, 1.0, 0.0);    /* set column 1 */
-        Reg2AR0.Init(0.0, 0.0, 1.0);    /* set column 2 */
-        citer0 = 0;
+        rotationRow0.Init(1.0, 0.0, 0.0);    /* set column 0 */
+        rotationRow1.Init(0.0, 1.0, 0.0);    /* set column 1 */
+        rotationRow2.Init(0.0, 0.0, 1.0);    /* set column 2 */
+        iteration = 0;
         while (Residual > 1.0e-15)
             {
             double theta;
-            DVector3d.ImplicitJacobiStep (ref Reg0AR1, ref Reg1AR1,  out theta, out individualResidual, ref Reg0AR0, ref Reg1AR0);
+            DVector3d.ImplicitJacobiStep (ref column0, ref column1,  out theta, out individualResidual, ref rotationRow0, ref rotationRow1);
             Residual = Math.Abs (individualResidual);
-            DVector3d.ImplicitJacobiStep (ref Reg0AR1, ref Reg2AR1,  out theta, out individualResidual, ref Reg0AR0, ref Reg2AR0);
+            DVector3d.ImplicitJacobiStep (ref column0, ref column2,  out theta, out individualResidual, ref rotationRow0, ref rotationRow2);
             Residual = Math.Max (Math.Abs (individualResidual), Residual);
-            DVector3d.ImplicitJacobiStep (ref Reg1AR1, ref Reg2AR1,  out theta, out individualResidual, ref Reg1AR0, ref Reg2AR0);
+            DVector3d.ImplicitJacobiStep (ref column1, ref column2,  out theta, out individualResidual, ref rotationRow1, ref rotationRow2);
             Residual = Math.Max (Math.Abs (individualResidual), Residual);
-            citer0 = citer0 + 1;
-            if (citer0 >= maxIteration)
+            iteration = iteration + 1;
+            if (iteration >= maxIteration)
                 break;
             }
                 // Taken before normalizing, so the sign of the original determinant survives the
                 // loss of scale from the columns.
-                DeterminantOfOriginal = Reg0AR1.TripleProduct( ref Reg1AR1, ref Reg2AR1);
-                scale = Reg0AR1.NormalizeInPlace();
+                DeterminantOfOriginal = column0.TripleProduct( ref column1, ref column2);
+                scale = column0.NormalizeInPlace();
                 Scales.x=scale;
-                scale = Reg1AR1.NormalizeInPlace();
+                scale = column1.NormalizeInPlace();
                 Scales.y=scale;
-                scale = Reg2AR1.NormalizeInPlace();
+                scale = column2.NormalizeInPlace();
                 Scales.z=scale;
         // Absolute threshold for a "zero" singular value, relative to the first scale. This
         // assumes the first column ends up with the largest magnitude.
@@ -2552,25 +2552,25 @@ public struct DMatrix3d
         if (Scales.x == 0.0)
         {
         result = 0;
-        Reg0AR0.Init (1.0, 0.0, 0.0);           
-        Reg1AR0.Init (0.0, 1.0, 0.0);           
-        Reg2AR0.Init (0.0, 0.0, 1.0);           
-        Reg0AR1 = Reg0AR0;
-        Reg1AR1 = Reg1AR0;
-        Reg2AR1 = Reg2AR0;
+        rotationRow0.Init (1.0, 0.0, 0.0);           
+        rotationRow1.Init (0.0, 1.0, 0.0);           
+        rotationRow2.Init (0.0, 0.0, 1.0);           
+        column0 = rotationRow0;
+        column1 = rotationRow1;
+        column2 = rotationRow2;
         }
         else if (Scales.y <= tolerance4)
         {
         result = 1;
         // Rank 1: only the first column direction is meaningful, so the other two are rebuilt as a
         // perpendicular triad around it.
-        Reg0AR1.GetNormalizedTriad (out Reg1AR1, out Reg2AR1, out Reg0AR1);
+        column0.GetNormalizedTriad (out column1, out column2, out column0);
         }
         else if (Scales.z <= tolerance4)
         {
         // Rank 2: the third column direction is replaced by the cross product of the first two, so
         // Q0 stays a right-handed rotation.
-        Reg2AR1.CrossProduct (ref Reg0AR1, ref Reg1AR1);
+        column2.CrossProduct (ref column0, ref column1);
         result = 2;
         }
         else    
@@ -2580,9 +2580,9 @@ public struct DMatrix3d
         // stays a rotation and the scales carry the sign, e.g. scales (2,1,1) become (-2,-1,-1).
         if (DeterminantOfOriginal < 0.0)
             {
-            Reg0AR1.NegateInPlace ();
-            Reg1AR1.NegateInPlace ();
-            Reg2AR1.NegateInPlace ();
+            column0.NegateInPlace ();
+            column1.NegateInPlace ();
+            column2.NegateInPlace ();
             Scales.NegateInPlace ();
             }
 
@@ -2590,8 +2590,8 @@ public struct DMatrix3d
 
         MatrixQ0 = new DMatrix3d ();
         MatrixQ1 = new DMatrix3d ();
-        MatrixQ0.InitColumns (ref Reg0AR1, ref Reg1AR1, ref Reg2AR1);
-        MatrixQ1.InitRows (ref Reg0AR0, ref Reg1AR0, ref Reg2AR0);
+        MatrixQ0.InitColumns (ref column0, ref column1, ref column2);
+        MatrixQ1.InitRows (ref rotationRow0, ref rotationRow1, ref rotationRow2);
         return result;  
         }
 
@@ -2615,8 +2615,8 @@ public struct DMatrix3d
         {
     var tolerance = 0.0;
         var residual = 0.0;
-        var citer0 = 0;
-        DMatrix3d unitAxis;
+        var iteration = 0;
+        DMatrix3d symmetricMatrix;
 
 
 
@@ -2625,44 +2625,44 @@ public struct DMatrix3d
         DVector3d Eigvec2 = DVector3d.Zero;
         // Works on a copy. The lower triangle is overwritten from the upper triangle, so the input
         // is treated as symmetric whatever its lower entries hold.
-        unitAxis = this;
+        symmetricMatrix = this;
         tolerance = 1.0;
-        unitAxis.coffyx = unitAxis.coffxy;
-        unitAxis.coffzx = unitAxis.coffxz;
-        unitAxis.coffzy = unitAxis.coffyz;
+        symmetricMatrix.coffyx = symmetricMatrix.coffxy;
+        symmetricMatrix.coffzx = symmetricMatrix.coffxz;
+        symmetricMatrix.coffzy = symmetricMatrix.coffyz;
         Eigvec0.Init(1.0, 0.0, 0.0);
         Eigvec1.Init(0.0, 1.0, 0.0);
         Eigvec2.Init(0.0, 0.0, 1.0);
 
-            citer0 = 0;
+            iteration = 0;
         var theta = 0.0;
         // Cyclic Jacobi sweeps over the pairs (x,y), (x,z) and (y,z). Each step zeroes one
         // off-diagonal pair and rotates the matching eigenvector pair. The largest rotation angle
         // in a sweep is the convergence measure.
         while (tolerance > 1.0e-15)
             {
-            DVector3d.JacobiStep (ref unitAxis.coffxx, ref unitAxis.coffxy, ref unitAxis.coffxz,
-                                   ref unitAxis.coffyx, ref unitAxis.coffyy, ref unitAxis.coffyz,
-                                   ref unitAxis.coffzx, ref unitAxis.coffzy,
+            DVector3d.JacobiStep (ref symmetricMatrix.coffxx, ref symmetricMatrix.coffxy, ref symmetricMatrix.coffxz,
+                                   ref symmetricMatrix.coffyx, ref symmetricMatrix.coffyy, ref symmetricMatrix.coffyz,
+                                   ref symmetricMatrix.coffzx, ref symmetricMatrix.coffzy,
                                    out residual, out theta, 
                                    ref Eigvec0, ref Eigvec1);
             tolerance = Math.Abs (theta);
-            DVector3d.JacobiStep (ref unitAxis.coffxx, ref unitAxis.coffxz, ref unitAxis.coffxy,
-                                   ref unitAxis.coffzx, ref unitAxis.coffzz, ref unitAxis.coffzy,
-                                   ref unitAxis.coffyx, ref unitAxis.coffyz,
+            DVector3d.JacobiStep (ref symmetricMatrix.coffxx, ref symmetricMatrix.coffxz, ref symmetricMatrix.coffxy,
+                                   ref symmetricMatrix.coffzx, ref symmetricMatrix.coffzz, ref symmetricMatrix.coffzy,
+                                   ref symmetricMatrix.coffyx, ref symmetricMatrix.coffyz,
                                    out residual, out theta, 
                                    ref Eigvec0, ref Eigvec2);
             tolerance = Math.Max (Math.Abs (theta), tolerance);
-            DVector3d.JacobiStep (ref unitAxis.coffyy, ref unitAxis.coffyz, ref unitAxis.coffyx,
-                                   ref unitAxis.coffzy, ref unitAxis.coffzz, ref unitAxis.coffzx,
-                                   ref unitAxis.coffxy, ref unitAxis.coffxz,
+            DVector3d.JacobiStep (ref symmetricMatrix.coffyy, ref symmetricMatrix.coffyz, ref symmetricMatrix.coffyx,
+                                   ref symmetricMatrix.coffzy, ref symmetricMatrix.coffzz, ref symmetricMatrix.coffzx,
+                                   ref symmetricMatrix.coffxy, ref symmetricMatrix.coffxz,
                                    out residual, out theta, 
                                    ref Eigvec1, ref Eigvec2);
             tolerance = Math.Max (Math.Abs (theta), tolerance);
-            citer0 = citer0 + 1;
+            iteration = iteration + 1;
             // At most seven sweeps; the return value reports whether convergence was reached
             // before the cap.
-            if (citer0 >= 7)
+            if (iteration >= 7)
                 break;
             }
 
@@ -2672,7 +2672,7 @@ public struct DMatrix3d
         Eigenvectors.InitColumns (ref Eigvec0, ref Eigvec1, ref Eigvec2);
         // After convergence the diagonal holds the eigenvalues, in the same order as the
         // eigenvector columns, and unsorted.
-        Eigenvalues.Init (unitAxis.coffxx, unitAxis.coffyy, unitAxis.coffzz);
+        Eigenvalues.Init (symmetricMatrix.coffxx, symmetricMatrix.coffyy, symmetricMatrix.coffzz);
         // False only means the sweep cap was hit; the outputs are filled in either way.
         return tolerance <= 1.0e-15;
         }
