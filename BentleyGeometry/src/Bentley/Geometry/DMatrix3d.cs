@@ -1844,24 +1844,24 @@ public struct DMatrix3d
             out double ScaleZ
                 )
         {
-        DVector3d U0C0;
-        DVector3d U0C1;
-        DVector3d U0C2;
-                U0C0 = ColumnX;
-                U0C1 = ColumnY;
-                U0C2 = ColumnZ;
-        ScaleX = U0C0.NormalizeInPlace();
-        ScaleY = U0C1.NormalizeInPlace ();
-        ScaleZ = U0C2.NormalizeInPlace ();
+        DVector3d column0;
+        DVector3d column1;
+        DVector3d column2;
+                column0 = ColumnX;
+                column1 = ColumnY;
+                column2 = ColumnZ;
+        ScaleX = column0.NormalizeInPlace();
+        ScaleY = column1.NormalizeInPlace ();
+        ScaleZ = column2.NormalizeInPlace ();
         // A negative triple product means a mirrored frame. The z column is flipped and its scale
         // negated so the returned matrix has a nonnegative determinant.
-        if (U0C0.TripleProduct (ref U0C1, ref U0C2) < 0.0)
+        if (column0.TripleProduct (ref column1, ref column2) < 0.0)
             {
-            U0C2.NegateInPlace ();
+            column2.NegateInPlace ();
             ScaleZ = ScaleZ * -1.0;
             }
                 Matrix = new DMatrix3d ();
-                Matrix.InitColumns (ref U0C0, ref U0C1, ref U0C2);
+                Matrix.InitColumns (ref column0, ref column1, ref column2);
         return Matrix.IsOrthogonal ();
         }
 
@@ -1947,24 +1947,24 @@ public struct DMatrix3d
                 out double ScaleZ
                 )
         {
-        DVector3d U0R0;
-        DVector3d U0R1;
-        DVector3d U0R2;
-                U0R0 = RowX;
-                U0R1 = RowY;
-                U0R2 = RowZ;
-        ScaleX = U0R0.NormalizeInPlace ();
-        ScaleY = U0R1.NormalizeInPlace ();
-        ScaleZ = U0R2.NormalizeInPlace ();
+        DVector3d row0;
+        DVector3d row1;
+        DVector3d row2;
+                row0 = RowX;
+                row1 = RowY;
+                row2 = RowZ;
+        ScaleX = row0.NormalizeInPlace ();
+        ScaleY = row1.NormalizeInPlace ();
+        ScaleZ = row2.NormalizeInPlace ();
         // Same mirror handling as the column version, applied to the z row.
-        if (U0R0.TripleProduct (ref U0R1, ref U0R2) < 0.0)
+        if (row0.TripleProduct (ref row1, ref row2) < 0.0)
             {
-            U0R2.NegateInPlace ();
+            row2.NegateInPlace ();
             ScaleZ = ScaleZ * -1.0;
             }
 
         Matrix = new DMatrix3d ();
-        Matrix.InitRows (ref U0R0, ref U0R1, ref U0R2);
+        Matrix.InitRows (ref row0, ref row1, ref row2);
         return Matrix.IsOrthogonal ();
         }
 
