@@ -2336,23 +2336,20 @@ public struct DMatrix3d
                 out Angle angle
                 )
         {
-        Angle theta;
-        DVector3d normalizedAxis;
+        DVector3d perpendicular;
         DVector3d bestAxis;
-        DVector3d vector3d;
-        DVector3d vector2d;
+        DVector3d axisTimesSine;
+        DVector3d cross12;
         var maxAbsSum = 0.0;
-        DVector3d vector1d;
-        DVector3d vector0d;
-        DVector3d rotatedAxis;
-        Angle theta0;
-        DVector3d vector3;
-        DVector3d vector4;
-        DVector3d vector0;
+        DVector3d cross01;
+        DVector3d cross20;
+        DVector3d rotatedPerpendicular;
+        DVector3d column2;
+        DVector3d column1;
+        DVector3d column0;
         DMatrix3d copy;
                 Axis = DVector3d.UnitX;
-        theta0 = Angle.FromRadians(0.0);
-        angle = theta0;
+        angle = Angle.FromRadians(0.0);
         // Anything that is not a proper rotation is rejected, with the X axis and zero angle
         // returned.
         if (!IsRigid ()) return false;
@@ -2360,37 +2357,37 @@ public struct DMatrix3d
                 copy.coffxx = copy.coffxx - 1.0;
                 copy.coffyy = copy.coffyy - 1.0;
                 copy.coffzz = copy.coffzz - 1.0;
-                copy.GetColumns (out vector0, out vector4, out vector3);
-                vector1d = DVector3d.Zero;
-                vector1d.CrossProduct(ref vector0, ref vector4);
-                vector2d = DVector3d.Zero;
-                vector2d.CrossProduct(ref vector4, ref vector3);
-        vector0d = DVector3d.Zero;
-                vector0d.CrossProduct(ref vector3, ref vector0);
-        vector3d = DVector3d.Zero;
-        rotatedAxis = DVector3d.Zero;
+                copy.GetColumns (out column0, out column1, out column2);
+                cross01 = DVector3d.Zero;
+                cross01.CrossProduct(ref column0, ref column1);
+                cross12 = DVector3d.Zero;
+                cross12.CrossProduct(ref column1, ref column2);
+        cross20 = DVector3d.Zero;
+                cross20.CrossProduct(ref column2, ref column0);
+        axisTimesSine = DVector3d.Zero;
+        rotatedPerpendicular = DVector3d.Zero;
 
-        var magnitude2d = vector2d.MagnitudeSquared;
-        var magnitude0d = vector0d.MagnitudeSquared;
+        var magnitude12 = cross12.MagnitudeSquared;
+        var magnitude20 = cross20.MagnitudeSquared;
 
         // The largest cross product is used as the axis estimate, for best conditioning when some
         // columns are nearly parallel.
-        bestAxis = vector1d;
-        normalizedAxis = vector0;
-        maxAbsSum = vector1d.MagnitudeSquared;
+        bestAxis = cross01;
+        perpendicular = column0;
+        maxAbsSum = cross01.MagnitudeSquared;
         
-        if (magnitude2d > maxAbsSum)
+        if (magnitude12 > maxAbsSum)
             {
-            bestAxis = vector2d;
-            maxAbsSum = magnitude2d;
-            normalizedAxis = vector4;
+            bestAxis = cross12;
+            maxAbsSum = magnitude12;
+            perpendicular = column1;
             }
         
-        if (magnitude0d > maxAbsSum)
+        if (magnitude20 > maxAbsSum)
             {
-            bestAxis = vector0d;
-            maxAbsSum = magnitude0d;
-            normalizedAxis = vector3;
+            bestAxis = cross20;
+            maxAbsSum = magnitude20;
+            perpendicular = column2;
             }
         
         // All cross products zero means R is the identity; the method returns the X axis and zero
@@ -2398,20 +2395,19 @@ public struct DMatrix3d
         if (maxAbsSum == 0.0)
             return true;
         
-        normalizedAxis.NormalizeInPlace ();
-        rotatedAxis.ProductOf (ref this, ref normalizedAxis);
-        vector3d.CrossProduct (ref normalizedAxis, ref rotatedAxis);
-        var sinValue = vector3d.Magnitude;
-        // The axis sign is chosen so that the rotation of normalizedAxis turns counterclockwise
+        perpendicular.NormalizeInPlace ();
+        rotatedPerpendicular.ProductOf (ref this, ref perpendicular);
+        axisTimesSine.CrossProduct (ref perpendicular, ref rotatedPerpendicular);
+        var sinValue = axisTimesSine.Magnitude;
+        // The axis sign is chosen so that the rotation of perpendicular turns counterclockwise
         // about it, keeping the angle in 0..pi.
-        if (vector3d.DotProduct (ref bestAxis) < 0.0)
+        if (axisTimesSine.DotProduct (ref bestAxis) < 0.0)
             bestAxis.NegateInPlace ();
 
-        var cosValue = normalizedAxis.DotProduct (ref rotatedAxis);
+        var cosValue = perpendicular.DotProduct (ref rotatedPerpendicular);
         // atan2 of the sine and cosine between a perpendicular vector and its image, so the angle
         // is exact even near 0 or pi.
-        theta = Angle.FromRadians(Math.Atan2 (sinValue, cosValue));
-        angle = theta;
+        angle = Angle.FromRadians(Math.Atan2 (sinValue, cosValue));
         Axis.Normalize (ref bestAxis);
         return true;
         }
