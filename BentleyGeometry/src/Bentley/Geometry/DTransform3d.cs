@@ -1,6 +1,5 @@
-using System     ;
+using System;
 using System.ComponentModel;
-using System.Resources;
 using System.Runtime.InteropServices;
 
 #pragma warning disable 1591
@@ -1193,9 +1192,8 @@ ref DVector3d yDir
             // InitXYWithInverse.
             if (Math.Abs (determinant) <= Geometry.TightRelTol * magnitude)
                 {
-                double cond = magnitude == 0.0 ? 0.0 :
+                condition = magnitude == 0.0 ? 0.0 :
                             Math.Abs (determinant/magnitude * 2.0);
-                condition = cond;
                 // The fallback inverse undoes only the origin shift and keeps an identity matrix
                 // part.
                 worldToLocal.Init
@@ -2446,12 +2444,11 @@ ref DPoint3d Point1
             // (1,0,0), and x maps to 2 - x.
             center.Interpolate (ref Point0, 0.5, ref Point1);
             DVector3d vector = new DVector3d( ref center, ref Point1 );
-            DVector3d Vector = vector;
             // A directional scale of -1 along the segment direction reflects across the plane
             // through the origin. The fixed point then moves that plane to the midpoint. If both
             // points coincide, the direction is zero, and what happens then depends on
             // DMatrix3d.InitDirectionalScale.
-            mirror.InitDirectionalScale (ref Vector, -1.0);
+            mirror.InitDirectionalScale (ref vector, -1.0);
             InitMatrixAndFixedPoint (ref mirror, ref center);
             }
 /// <summary>    
@@ -2555,12 +2552,10 @@ ref DTransform3d Transform
             {
             DMatrix3d matrix = new DMatrix3d (Transform);
             DVector3d vector, translation;
-            DMatrix3d inverse;
-            DMatrix3d matrix0 = matrix;
-            inverse = DMatrix3d.Identity;
+            DMatrix3d inverse = DMatrix3d.Identity;
             // The inversion works on a copy, so the input transform is untouched until the result
             // is written.
-            if (inverse.InverseOf (ref matrix0))
+            if (inverse.InverseOf (ref matrix))
                 {
                 translation  = Transform.GetTranslationAsDVector3d();
                 vector       = DVector3d.Zero;
