@@ -1331,10 +1331,10 @@ public struct DVector3d
         z = 0.0;
         // The result is the xy part turned +90° about z. Example: (3,4,z) gives (−0.8,0.6,0). When
         // the xy part is zero, the instance is left with zero components and false is returned.
-        double equalTolerance = Vector.y * Vector.y + Vector.x * Vector.x;
-        if (equalTolerance == 0.0)
+        double magnitudeSquared = Vector.y * Vector.y + Vector.x * Vector.x;
+        if (magnitudeSquared == 0.0)
             return false;
-        a = 1.0 / Math.Sqrt (equalTolerance);
+        a = 1.0 / Math.Sqrt (magnitudeSquared);
         x = x * a;
         y = y * a;
         return true;
@@ -1714,8 +1714,8 @@ public struct DVector3d
         [Description ("Normal to plane in which rotation is measured")]ref DVector3d Normal
         )
         {
-        double mag2, radians, theta2;
-        DVector3d Vector0 = new DVector3d(0,0,0), Vectorb = new DVector3d(0,0,0);
+        double mag2, inverseMag2, scale2;
+        DVector3d projectionA = new DVector3d(0,0,0), projectionB = new DVector3d(0,0,0);
 
         // A zero normal defines no plane, so the angle is 0 by convention.
         mag2 = Normal.DotProduct (ref Normal);
@@ -1727,14 +1727,14 @@ public struct DVector3d
         // Each vector loses its component along Normal: v − (v·n / n·n)·n. Example: n=(0,0,2) and
         // v=(1,0,3) give n·n=4, v·n=6, a coefficient of −1.5, and a projection of (1,0,0). Normal
         // does not need to be unit length.
-        radians = 1.0 / mag2;
-        theta2 = -(Vector2.DotProduct (ref Normal) * radians);
-        Vector0.SumOf (ref this, ref Normal, (-(DotProduct (ref Normal) * radians)));
-        Vectorb.SumOf (ref Vector2, ref Normal, theta2);
+        inverseMag2 = 1.0 / mag2;
+        scale2 = -(Vector2.DotProduct (ref Normal) * inverseMag2);
+        projectionA.SumOf (ref this, ref Normal, (-(DotProduct (ref Normal) * inverseMag2)));
+        projectionB.SumOf (ref Vector2, ref Normal, scale2);
 
         // Normal is passed as the orientation, so a CCW turn viewed from the Normal side is
         // positive.
-        return Vector0.SignedAngleTo (ref Vectorb, ref Normal);
+        return projectionA.SignedAngleTo (ref projectionB, ref Normal);
         }
 
     /// <summary>
@@ -1749,14 +1749,14 @@ public struct DVector3d
         [Description ("z part of vector")]double Az
         )
         {
-        DVector3d Point = new DVector3d ();
+        DVector3d result = new DVector3d ();
 
-        Point.x = Matrix.coffxx * Ax + Matrix.coffxy * Ay + Matrix.coffxz * Az;
-        Point.y = Matrix.coffyx * Ax + Matrix.coffyy * Ay + Matrix.coffyz * Az;
-        Point.z = Matrix.coffzx * Ax + Matrix.coffzy * Ay + Matrix.coffzz * Az;
+        result.x = Matrix.coffxx * Ax + Matrix.coffxy * Ay + Matrix.coffxz * Az;
+        result.y = Matrix.coffyx * Ax + Matrix.coffyy * Ay + Matrix.coffyz * Az;
+        result.z = Matrix.coffzx * Ax + Matrix.coffzy * Ay + Matrix.coffzz * Az;
         // The product is built in a temporary and assigned at the end. Callers may pass components
         // taken from this instance, and they must all be read before any is written.
-        this = Point;
+        this = result;
         }
 
 
@@ -1776,11 +1776,11 @@ public struct DVector3d
         {
         // Only the 3x3 part of the transform is read, so any translation has no effect on the
         // vector. The temporary lets the inputs come from this instance.
-        DVector3d Point = new DVector3d ();
-        Point.x = Transform.coffxx * Ax + Transform.coffxy * Ay + Transform.coffxz * Az;
-        Point.y = Transform.coffyx * Ax + Transform.coffyy * Ay + Transform.coffyz * Az;
-        Point.z = Transform.coffzx * Ax + Transform.coffzy * Ay + Transform.coffzz * Az;
-        this = Point;
+        DVector3d result = new DVector3d ();
+        result.x = Transform.coffxx * Ax + Transform.coffxy * Ay + Transform.coffxz * Az;
+        result.y = Transform.coffyx * Ax + Transform.coffyy * Ay + Transform.coffyz * Az;
+        result.z = Transform.coffzx * Ax + Transform.coffzy * Ay + Transform.coffzz * Az;
+        this = result;
         }
 
 
@@ -1796,11 +1796,11 @@ public struct DVector3d
         {
         // The temporary is needed because Vector may be this instance; writing x first would
         // change the input for y and z. Translation of the transform is ignored.
-        DVector3d Weight = new DVector3d ();
-        Weight.x = Transform.coffxz * Vector.z + Transform.coffxy * Vector.y + Transform.coffxx * Vector.x;
-        Weight.y = Transform.coffyz * Vector.z + Transform.coffyy * Vector.y + Transform.coffyx * Vector.x;
-        Weight.z = Transform.coffzz * Vector.z + Transform.coffzy * Vector.y + Transform.coffzx * Vector.x;
-        this = Weight;
+        DVector3d result = new DVector3d ();
+        result.x = Transform.coffxz * Vector.z + Transform.coffxy * Vector.y + Transform.coffxx * Vector.x;
+        result.y = Transform.coffyz * Vector.z + Transform.coffyy * Vector.y + Transform.coffyx * Vector.x;
+        result.z = Transform.coffzz * Vector.z + Transform.coffzy * Vector.y + Transform.coffzx * Vector.x;
+        this = result;
         }
 
 
@@ -1816,11 +1816,11 @@ public struct DVector3d
         {
         // The temporary allows calls like v.ProductOf(ref m, ref v). Each output component needs
         // all three original input components.
-        DVector3d Weight = new DVector3d ();
-        Weight.x = Matrix.coffxz * Vector.z + Matrix.coffxy * Vector.y + Matrix.coffxx * Vector.x;
-        Weight.y = Matrix.coffyz * Vector.z + Matrix.coffyy * Vector.y + Matrix.coffyx * Vector.x;
-        Weight.z = Matrix.coffzz * Vector.z + Matrix.coffzy * Vector.y + Matrix.coffzx * Vector.x;
-        this = Weight;
+        DVector3d result = new DVector3d ();
+        result.x = Matrix.coffxz * Vector.z + Matrix.coffxy * Vector.y + Matrix.coffxx * Vector.x;
+        result.y = Matrix.coffyz * Vector.z + Matrix.coffyy * Vector.y + Matrix.coffyx * Vector.x;
+        result.z = Matrix.coffzz * Vector.z + Matrix.coffzy * Vector.y + Matrix.coffzx * Vector.x;
+        this = result;
         }
 
 
@@ -1838,11 +1838,11 @@ public struct DVector3d
         {
         // Rows and columns are swapped compared with ProductOf: column j of Matrix is dotted with
         // (Ax,Ay,Az). The temporary keeps the inputs intact until all three are read.
-        DVector3d Point = new DVector3d ();
-        Point.x = Matrix.coffxx * Ax + Matrix.coffyx * Ay + Matrix.coffzx * Az;
-        Point.y = Matrix.coffxy * Ax + Matrix.coffyy * Ay + Matrix.coffzy * Az;
-        Point.z = Matrix.coffxz * Ax + Matrix.coffyz * Ay + Matrix.coffzz * Az;
-        this = Point;
+        DVector3d result = new DVector3d ();
+        result.x = Matrix.coffxx * Ax + Matrix.coffyx * Ay + Matrix.coffzx * Az;
+        result.y = Matrix.coffxy * Ax + Matrix.coffyy * Ay + Matrix.coffzy * Az;
+        result.z = Matrix.coffxz * Ax + Matrix.coffyz * Ay + Matrix.coffzz * Az;
+        this = result;
         }
 
 
@@ -1861,14 +1861,14 @@ public struct DVector3d
         {
         // This is the transposed use of the transform's 3x3 part. Translation is not used, and the
         // temporary protects inputs taken from this instance.
-        DVector3d Weight = new DVector3d ();
-        Weight.x = Transform.coffxx * Ax + Transform.coffyx * Ay + Transform.coffzx * Az
+        DVector3d result = new DVector3d ();
+        result.x = Transform.coffxx * Ax + Transform.coffyx * Ay + Transform.coffzx * Az
                 ;
-        Weight.y = Transform.coffxy * Ax + Transform.coffyy * Ay + Transform.coffzy * Az
+        result.y = Transform.coffxy * Ax + Transform.coffyy * Ay + Transform.coffzy * Az
                 ;
-        Weight.z = Transform.coffxz * Ax + Transform.coffyz * Ay + Transform.coffzz * Az
+        result.z = Transform.coffxz * Ax + Transform.coffyz * Ay + Transform.coffzz * Az
                 ;
-        this = Weight;
+        this = result;
         }
 
 
@@ -1884,11 +1884,11 @@ public struct DVector3d
         {
         // Each output is a column of Matrix dotted with Vector. The temporary allows Vector to be
         // this instance.
-        DVector3d Weight = new DVector3d ();
-        Weight.x = Matrix.coffzx * Vector.z + Matrix.coffyx * Vector.y + Matrix.coffxx * Vector.x;
-        Weight.y = Matrix.coffzy * Vector.z + Matrix.coffyy * Vector.y + Matrix.coffxy * Vector.x;
-        Weight.z = Matrix.coffzz * Vector.z + Matrix.coffyz * Vector.y + Matrix.coffxz * Vector.x;
-        this = Weight;
+        DVector3d result = new DVector3d ();
+        result.x = Matrix.coffzx * Vector.z + Matrix.coffyx * Vector.y + Matrix.coffxx * Vector.x;
+        result.y = Matrix.coffzy * Vector.z + Matrix.coffyy * Vector.y + Matrix.coffxy * Vector.x;
+        result.z = Matrix.coffzz * Vector.z + Matrix.coffyz * Vector.y + Matrix.coffxz * Vector.x;
+        this = result;
         }
 
 
@@ -1905,14 +1905,14 @@ public struct DVector3d
         {
         // Each output is a column of the transform's 3x3 part dotted with Vector. The temporary
         // allows aliasing with this instance.
-        DVector3d Weight = new DVector3d ();
-        Weight.x = Transform.coffzx * Vector.z + Transform.coffyx * Vector.y + Transform.coffxx * Vector.x
+        DVector3d result = new DVector3d ();
+        result.x = Transform.coffzx * Vector.z + Transform.coffyx * Vector.y + Transform.coffxx * Vector.x
                 ;
-        Weight.y = Transform.coffzy * Vector.z + Transform.coffyy * Vector.y + Transform.coffxy * Vector.x
+        result.y = Transform.coffzy * Vector.z + Transform.coffyy * Vector.y + Transform.coffxy * Vector.x
                 ;
-        Weight.z = Transform.coffzz * Vector.z + Transform.coffyz * Vector.y + Transform.coffxz * Vector.x
+        result.z = Transform.coffzz * Vector.z + Transform.coffyz * Vector.y + Transform.coffxz * Vector.x
                 ;
-        this = Weight;
+        this = result;
         }
 
 
