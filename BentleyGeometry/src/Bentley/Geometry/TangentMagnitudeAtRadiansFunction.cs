@@ -35,13 +35,10 @@ namespace Bentley.Geometry
         [ComponentModel.DescriptionAttribute("Return tangent magnitude at specified angular parameter.")]
         public virtual double Eval([ComponentModel.DescriptionAttribute("Angular parameter, in radians")]double radians)
             {
-            Angle ang; DPoint3d P;
-            DVector3d tangent = new DVector3d();
-
-            ang = Angle.FromRadians(radians);
+            DVector3d tangent;
 
             // Only the tangent output is used; the returned point is discarded.
-            P = mEllipse.PointAtAngle(ang, out tangent);
+            mEllipse.PointAtAngle(Angle.FromRadians(radians), out tangent);
             return tangent.Magnitude;
             }
         }
@@ -424,7 +421,6 @@ namespace Bentley.Geometry
                 [ComponentModel.DescriptionAttribute("Second angle.")]Angle ValueB
                 )
             {
-            double alpha, beta;
             double radA = ValueA.Radians;
             double radB = ValueB.Radians;
             double ddiff = Math.Abs(radB - radA);
@@ -432,7 +428,7 @@ namespace Bentley.Geometry
             // 0.02. Abs then keeps it at zero or above.
             ddiff = Math.Abs(Math.IEEERemainder(ddiff, 2.0 * Math.PI));
             return NearZeroRadians(ddiff,
-                            Math.Abs(alpha = radA), Math.Abs(beta = radB));
+                            Math.Abs(radA), Math.Abs(radB));
             }
 /// <summary>
 /// <para>Test if 2 vectors are perpendicular within angle tolerance.</para>
