@@ -1167,9 +1167,9 @@ namespace Bentley.Geometry
 
                 arcLength = (cm * 4.0 + cp * 2.0 + sp) * deltaStepRadians * (1.0 / 6.0);
 
-                // Stops when two successive estimates agree to a relative 1e-8. If the loop runs
-                // out first, the last estimate is returned without any failure signal.
-                if (Math.Abs (arcLength - lastArcLength) <= Math.Abs (arcLength) * 1.0e-8)
+                // Stops when two successive estimates agree to a relative LooseRelTol. If the loop
+                // runs out first, the last estimate is returned without any failure signal.
+                if (Math.Abs (arcLength - lastArcLength) <= Math.Abs (arcLength) * Geometry.LooseRelTol)
                     break;
                 lastArcLength = arcLength;
                 }
@@ -1239,7 +1239,7 @@ namespace Bentley.Geometry
                 double f = delta / (derivative.Magnitude * sweepRadians);
                 trailingFraction += f;
                 // No point in refining to within roundoff ...
-                if (Math.Abs (f) < 1.0e-8)
+                if (Math.Abs (f) < Geometry.LooseRelTol)
                     {
                     fraction = trailingFraction;
                     return true;

@@ -1271,7 +1271,7 @@ public struct DMatrix3d
                 DVector3d row1 = DVector3d.Zero;
                 DVector3d row2 = DVector3d.Zero;
                 Matrix.GetColumns (out column0, out column1, out column2);
-                // Columns are first scaled by 1/maxAbs, so the 1.0e-15 singularity test is
+                // Columns are first scaled by 1/maxAbs, so the TightRelTol singularity test is
                 // relative to the matrix size and not to absolute units.
                 var norm3 = Matrix.MaxAbs ();
                 if (norm3 == 0.0)
@@ -1285,7 +1285,7 @@ public struct DMatrix3d
                 column1.ScaleInPlace (inverseNorm);
                 column2.ScaleInPlace (inverseNorm);
                 var detCol = column0.TripleProduct (ref column1, ref column2);
-                if (Math.Abs (detCol) > 1.0e-15)
+                if (Math.Abs (detCol) > Geometry.TightRelTol)
                     {
                     row0.CrossProduct (ref column1, ref column2);
                     row1.CrossProduct (ref column2, ref column0);
@@ -2490,8 +2490,8 @@ public struct DMatrix3d
         // into an orthonormal frame.
         var Residual = 1.0;
         double individualResidual;
-        // Caps the sweeps at seven. If the residual has not reached 1.0e-15 by then, the columns
-        // are used as they stand, so the factors are only approximately orthogonal.
+        // Caps the sweeps at seven. If the residual has not reached TightRelTol by then, the
+        // columns are used as they stand, so the factors are only approximately orthogonal.
         const int maxIteration = 7;
         double scale;
         var iteration = 0;
@@ -2517,7 +2517,7 @@ public struct DMatrix3d
         rotationRow1.Init(0.0, 1.0, 0.0);    /* set column 1 */
         rotationRow2.Init(0.0, 0.0, 1.0);    /* set column 2 */
         iteration = 0;
-        while (Residual > 1.0e-15)
+        while (Residual > Geometry.TightRelTol)
             {
             double theta;
             DVector3d.ImplicitJacobiStep (ref column0, ref column1,  out theta, out individualResidual, ref rotationRow0, ref rotationRow1);
@@ -2635,7 +2635,7 @@ public struct DMatrix3d
         // Cyclic Jacobi sweeps over the pairs (x,y), (x,z) and (y,z). Each step zeroes one
         // off-diagonal pair and rotates the matching eigenvector pair. The largest rotation angle
         // in a sweep is the convergence measure.
-        while (tolerance > 1.0e-15)
+        while (tolerance > Geometry.TightRelTol)
             {
             DVector3d.JacobiStep (ref symmetricMatrix.coffxx, ref symmetricMatrix.coffxy, ref symmetricMatrix.coffxz,
                                    ref symmetricMatrix.coffyx, ref symmetricMatrix.coffyy, ref symmetricMatrix.coffyz,
@@ -2670,7 +2670,7 @@ public struct DMatrix3d
         // eigenvector columns, and unsorted.
         Eigenvalues.Init (symmetricMatrix.coffxx, symmetricMatrix.coffyy, symmetricMatrix.coffzz);
         // False only means the sweep cap was hit; the outputs are filled in either way.
-        return tolerance <= 1.0e-15;
+        return tolerance <= Geometry.TightRelTol;
         }
     }
     #endregion

@@ -426,7 +426,7 @@ namespace Bentley.Geometry
             double ddiff = Math.Abs(radB - radA);
             // IEEERemainder maps the difference into [-PI, PI], so 0.01 and 2PI - 0.01 differ by
             // 0.02. Abs then keeps it at zero or above.
-            ddiff = Math.Abs(Math.IEEERemainder(ddiff, 2.0 * Math.PI));
+            ddiff = Math.Abs(Math.IEEERemainder(ddiff, Angle.TWOPI.Radians));
             return NearZeroRadians(ddiff,
                             Math.Abs(radA), Math.Abs(radB));
             }
