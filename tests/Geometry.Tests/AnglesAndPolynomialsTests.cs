@@ -6,7 +6,7 @@ namespace Geometry.Tests
 {
     public class AnglesAndPolynomialsTests
     {
-        [Fact] // job 1
+        [Fact]
         public void AnglesNormalizeSweepAndComplement ()
         {
             Angle a = Angle.FromDegrees (450);
@@ -34,7 +34,7 @@ namespace Geometry.Tests
             Assert.False (Angle.FromDegrees (359).IsFullCircle);
         }
 
-        [Fact] // job 2
+        [Fact]
         public void HalfAngleFunctionsComeFromScaledDoubleAngle ()
         {
             double c, s;
@@ -49,7 +49,7 @@ namespace Geometry.Tests
             Assert.Equal (0.0, s);
         }
 
-        [Fact] // job 3
+        [Fact]
         public void PowerPolynomialsEvaluateAndCombine ()
         {
             double[] p = { 1, 2, 3 };
@@ -78,7 +78,7 @@ namespace Geometry.Tests
             Assert.Equal (new double[4], copy);
         }
 
-        [Fact] // job 4
+        [Fact]
         public void RootsOfPowerAndBezierPolynomials ()
         {
             double[] s = new double[4];
@@ -147,7 +147,7 @@ namespace Geometry.Tests
             Assert.Equal (-1, type);
         }
 
-        [Fact] // job 5
+        [Fact]
         public void TrigPolynomialsGiveAngles ()
         {
             // cos(theta) = 0.5, multiplied through by W: C - 0.5 W.

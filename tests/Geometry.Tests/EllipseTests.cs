@@ -13,7 +13,7 @@ namespace Geometry.Tests
             Assert.True (expected.Distance (ref actual) < tol, $"expected {expected.x},{expected.y},{expected.z} got {actual.x},{actual.y},{actual.z}");
         }
 
-        [Fact] // job 15: construction and evaluation
+        [Fact] // construction and evaluation
         public void ArcsAreBuiltAndEvaluated ()
         {
             DPoint3d a = new DPoint3d (1, 0), b = new DPoint3d (0, 1), c = new DPoint3d (-1, 0);
@@ -70,7 +70,7 @@ namespace Geometry.Tests
             Near (new DPoint3d (1 - Math.Sqrt (3), 1, 3), moved.PointAtFraction (1.0));
         }
 
-        [Fact] // job 15: arc length
+        [Fact] // arc length
         public void ArcLengthsMatchKnownValues ()
         {
             DPoint3d origin = DPoint3d.Zero;
@@ -97,7 +97,7 @@ namespace Geometry.Tests
             Assert.False (half.InitCircularArcFromStartEndArcLength (ref start, ref end, 3.0, ref plane));
         }
 
-        [Fact] // job 15: major/minor form and intersections
+        [Fact] // major/minor form and intersections
         public void SkewedEllipsesGiveMajorMinorAxesAndIntersections ()
         {
             // Axes (2,0) and (1,1) are skewed; the same ellipse has perpendicular semi axes.

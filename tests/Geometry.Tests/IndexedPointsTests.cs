@@ -5,7 +5,7 @@ namespace Geometry.Tests
 {
     public class IndexedPointsTests
     {
-        [Fact] // job 19
+        [Fact]
         public void PointsCopyThroughArraysAndBuffers ()
         {
             DPoint3d[] wrapped = { new DPoint3d (1, 0, 0), new DPoint3d (2, 0, 0), new DPoint3d (3, 0, 0), new DPoint3d (4, 0, 0) };

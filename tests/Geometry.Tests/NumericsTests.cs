@@ -12,7 +12,7 @@ namespace Geometry.Tests
             public double Eval (double x) { Calls++; return x * x * x; }
         }
 
-        [Fact] // job 16
+        [Fact]
         public unsafe void GaussRulesIntegrateOverSteps ()
         {
             double x0, w0, x1, w1, x2, w2;
@@ -32,7 +32,7 @@ namespace Geometry.Tests
             Assert.Equal (2, f.Calls);
         }
 
-        [Fact] // job 17
+        [Fact]
         public void TriDiagonalSystemsSolveAndMultiply ()
         {
             // Rows (0,2,1), (1,2,1), (1,2,0) with x = (1,2,3) give b = (4,8,8).
@@ -73,7 +73,7 @@ namespace Geometry.Tests
             Assert.False (singular.FactorAndBackSubstitute ());
         }
 
-        [Fact] // job 18
+        [Fact]
         public unsafe void KeysSortWithTheirTags ()
         {
             double* key = stackalloc double[] { 3, -1, 2, -1, 0 };
@@ -87,7 +87,7 @@ namespace Geometry.Tests
             Assert.Equal (-1.0, key[0]);
         }
 
-        [Fact] // job 20
+        [Fact]
         public void ComparatorsApplyTolerances ()
         {
             Comparator comparator = new Comparator ();
@@ -117,7 +117,7 @@ namespace Geometry.Tests
             Assert.False (comparator.AreParallel (ref x, ref y));
         }
 
-        [Fact] // job 21
+        [Fact]
         public void NumericUtilitiesDivideSolveAndCycle ()
         {
             double q;
@@ -151,7 +151,7 @@ namespace Geometry.Tests
             Assert.Equal (new[] { 1.0, 9.0, 4.0 }, new[] { low, high, max });
         }
 
-        [Fact] // job 24, first part
+        [Fact]
         public void FirstPartRuntimeStartsAndStops ()
         {
             Assert.Equal (1, Bentley.Geometry.MixedDllInitializer.Initialize ());

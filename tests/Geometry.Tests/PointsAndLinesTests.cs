@@ -11,7 +11,7 @@ namespace Geometry.Tests
             Assert.True (expected.Distance (ref actual) < 1.0e-12, $"expected {expected.x},{expected.y},{expected.z} got {actual.x},{actual.y},{actual.z}");
         }
 
-        [Fact] // job 7
+        [Fact]
         public void PointsMoveAlongRaysAndUnderTransforms ()
         {
             DPoint3d a = new DPoint3d (1, 2, 3), b = new DPoint3d (5, 2, 0);
@@ -30,7 +30,7 @@ namespace Geometry.Tests
             Assert.Equal (1.0, v.y, 12);
         }
 
-        [Fact] // job 12
+        [Fact]
         public void RaysProjectAndApproach ()
         {
             DPoint3d origin = new DPoint3d (0, 0, 0);
@@ -75,7 +75,7 @@ namespace Geometry.Tests
             Near (new DPoint3d (1, 0, 0), pa);
         }
 
-        [Fact] // job 13
+        [Fact]
         public void SegmentsMeasureProjectAndIntersect ()
         {
             DSegment3d segA = new DSegment3d (0, 0, 4, 0);
@@ -110,7 +110,7 @@ namespace Geometry.Tests
             Assert.False (DSegment3d.IntersectXY (ref segA, ref segC, out fa, out pa, out fb, out pb));
         }
 
-        [Fact] // job 14
+        [Fact]
         public void RangesCoverPointsBuffersEllipsesAndTransforms ()
         {
             DPoint3d[] points = { new DPoint3d (1, 5, -1), new DPoint3d (-2, 0, 4), new DPoint3d (3, 1, 0) };

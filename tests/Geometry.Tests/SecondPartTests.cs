@@ -8,7 +8,7 @@ namespace Geometry.Tests
 {
     public class SecondPartTests
     {
-        [Fact] // job 22
+        [Fact]
         public void StandardViewsAreNamedBuiltAndRecognised ()
         {
             Assert.Equal ("Front", MSViews.GetStandardName (MSViews.STANDARDVIEW_Front));
@@ -49,7 +49,7 @@ namespace Geometry.Tests
             Assert.False (MSViews.IsRotationFromStandardView (ref skew, out axis, out angle, out view));
         }
 
-        [Fact] // job 23
+        [Fact]
         public unsafe void NativeStructsCopyToManagedTypesAndBack ()
         {
             double* buffer = stackalloc double[12];
@@ -93,7 +93,7 @@ namespace Geometry.Tests
             Assert.Equal (0.0, point.MaxAbsDiff (ref back));
         }
 
-        [Fact] // job 24, second part
+        [Fact]
         public void SecondPartRuntimeStartsAndStops ()
         {
             Assert.Equal (1, Bentley.Geometry.Convert.MixedDllInitializer.Initialize ());

@@ -11,7 +11,7 @@ namespace Geometry.Tests
             Assert.True (expected.MaxAbsDiff (ref actual) < 1.0e-12);
         }
 
-        [Fact] // job 6
+        [Fact]
         public void PlaneVectorsRotateAndPointsInterpolate ()
         {
             DVector2d v = new DVector2d (3, 4);
@@ -51,7 +51,7 @@ namespace Geometry.Tests
             Assert.Equal (3.0, range.high.z);
         }
 
-        [Fact] // job 8
+        [Fact]
         public void MatricesInvertMultiplyAndRecogniseRotations ()
         {
             DMatrix3d m = new DMatrix3d (2, 1, 0, 0, 3, 1, 1, 0, 4);
@@ -110,7 +110,7 @@ namespace Geometry.Tests
             Assert.False (inverse.InitOrthogonalFrameFromXYVectors (ref u, ref parallel));
         }
 
-        [Fact] // job 9
+        [Fact]
         public void TransformsComposeInvertAndApply ()
         {
             DTransform3d t = new DTransform3d (0, -1, 0, 5, 1, 0, 0, 6, 0, 0, 2, 7);
@@ -150,7 +150,7 @@ namespace Geometry.Tests
             Assert.False (inverse.InverseOf (ref flat));
         }
 
-        [Fact] // job 10
+        [Fact]
         public unsafe void QuaternionsRoundTripRotations ()
         {
             DVector3d axis = new DVector3d (0, 0, 2);
@@ -194,7 +194,7 @@ namespace Geometry.Tests
             Assert.Equal (-1.0, image.x, 12);
         }
 
-        [Fact] // job 11
+        [Fact]
         public void PlanesMeetRaysPointsAndPlanes ()
         {
             DPlane3d plane = new DPlane3d (0, 0, 2, 0, 0, 1);
