@@ -6,8 +6,8 @@ namespace Bentley.Geometry.Convert
 {
 	/// <summary>
 	/// Copies geometry between native structs reached by pointer and managed value types, reading
-	/// and writing each double at a fixed byte offset. Every pointer must be non-null and point at
-	/// a native struct laid out as these offsets assume.
+	/// and writing each double through the native struct's fields. Every pointer must be non-null
+	/// and point at a native struct laid out as its declaration in NativeStructs.cs.
 	/// </summary>
 	unsafe public struct Convert
 	{
@@ -17,8 +17,8 @@ namespace Bentley.Geometry.Convert
 			ToManaged (out dest.high, &src->high);
 		}
 		/// <summary>
-		/// The native transform is stored column by column: offsets 0, 24, 48, 72 form its first
-		/// row, so Init receives it row-wise.
+		/// The native transform is stored column by column, so its fields are passed to Init in
+		/// row order: xx, xy, xz, xw first.
 		/// </summary>
 		public static void ToManaged (out DTransform3d dest, _dTransform3d* src)
 		{
@@ -37,8 +37,8 @@ namespace Bentley.Geometry.Convert
 				src->zw);
 		}
 		/// <summary>
-		/// Same column-wise reading as the native transform, without the fourth column: offsets 0,
-		/// 24, 48 form the first row.
+		/// Same column-wise storage as the native transform, without the fourth column: xx, xy, xz
+		/// form the first row.
 		/// </summary>
 		public static void ToManaged (out DMatrix3d dest, _dMatrix3d* src)
 		{
@@ -54,8 +54,8 @@ namespace Bentley.Geometry.Convert
 				src->zz);
 		}
 		/// <summary>
-		/// Unlike the overload above, this layout is read in plain order, 0 through 88 in 8-byte
-		/// steps, so it is taken as row-wise already.
+		/// Unlike the overload above, this layout is stored row by row, so its fields are read in
+		/// their declared order.
 		/// </summary>
 		public static void ToManaged (out DTransform3d dest, transform* src)
 		{
@@ -74,8 +74,8 @@ namespace Bentley.Geometry.Convert
 				src->zw);
 		}
 		/// <summary>
-		/// Read in plain order like the transform above, so this layout is taken as row-wise, with
-		/// nine doubles over 72 bytes.
+		/// Stored row by row like the transform above, with nine doubles, and read in declared
+		/// order.
 		/// </summary>
 		public static void ToManaged (out DMatrix3d dest, rotMatrix* src)
 		{
@@ -115,8 +115,8 @@ namespace Bentley.Geometry.Convert
 			dest.z = src->z;
 		}
 		/// <summary>
-		/// Writes the low corner at offset 0 and the high corner at 24, the same layout the range
-		/// reader uses.
+		/// Writes the low and high corners through their fields, the same layout the range reader
+		/// uses.
 		/// </summary>
 		public static void ToNative (_dRange3d *dest, ref DRange3d src)
 		{
