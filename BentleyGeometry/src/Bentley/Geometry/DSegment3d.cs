@@ -170,12 +170,12 @@ public struct DSegment3d
     public double FractionAtPoint ([Description ("Point to project")]ref DPoint3d SpacePoint)
         {
         double fraction;
-        DVector3d vector0 = new DVector3d(ref xyz0, ref xyz1);
+        DVector3d tangent = new DVector3d(ref xyz0, ref xyz1);
         // The fraction is the projection of start→point onto start→end divided by the squared
         // length. For the segment (0,0,0)-(2,0,0) and the point (3,5,0) that is 6/4 = 1.5. The
         // result is unbounded, and it is 0 for a zero-length segment.
-        DVector3d vector1 = new DVector3d(ref xyz0, ref SpacePoint);
-        Geometry.SafeDivide (out fraction, vector0.DotProduct (ref vector1), vector0.DotProduct (ref vector0), 0.0);
+        DVector3d fromStart = new DVector3d(ref xyz0, ref SpacePoint);
+        Geometry.SafeDivide (out fraction, tangent.DotProduct (ref fromStart), tangent.DotProduct (ref tangent), 0.0);
         return fraction;
         }
     /// <summary>

@@ -640,8 +640,8 @@ namespace Bentley.Geometry
             else
                 {
                 // The two points are the foot moved by plus and minus
-                // sqrt(halfChordSquared/q)·(-gamma, beta) along the line. Example: alpha = -0.5, beta = 1, gamma = 0 gives (0.5, 0.866)
-                // and (0.5, -0.866).
+                // sqrt(halfChordSquared/q)·(-gamma, beta) along the line. Example: alpha = -0.5,
+                // beta = 1, gamma = 0 gives (0.5, 0.866) and (0.5, -0.866).
                 rr = Math.Sqrt (inverseQ * halfChordSquared);
                 x = footScale * beta;
                 y = footScale * gamma;
